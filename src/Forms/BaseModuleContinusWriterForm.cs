@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ES920LRx_SettingTool;
-using ES920LRx_SettingTool.Global;
 using ES920LRx_SettingTool.Forms;
 using FTD2XX_NET;
 using ES920LRx_SettingTool.Forms.UserControl;

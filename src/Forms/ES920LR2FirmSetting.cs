@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ES920LRx_SettingTool.Command;
 using ES920LRx_SettingTool.Data.Database;
-using ES920LRx_SettingTool.Data.Enum;
 using System.IO;
-using ES920LRx_SettingTool.Data.Module;
 using ES920LRx_SettingTool.Util;
 
 namespace ES920LRx_SettingTool.Forms

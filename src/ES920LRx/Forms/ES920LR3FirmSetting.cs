@@ -7,7 +7,6 @@ namespace ES920LRx_SettingTool.Forms
     using System.IO.Ports;
     using System.Threading;
     using ES920LRx_SettingTool.Util;
-    using ES920LRx_SettingTool.Model;
     using System.Drawing;
 
     public partial class ES920LR3FirmSetting : Form

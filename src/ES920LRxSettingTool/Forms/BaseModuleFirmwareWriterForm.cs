@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
-using ES920LRx_SettingTool.Com;
 using ES920LRx_SettingTool.Util;
 
 namespace ES920LRx_SettingTool.Forms

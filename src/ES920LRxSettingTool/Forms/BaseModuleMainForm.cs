@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ES920LRx_SettingTool.Com;
 using ES920LRx_SettingTool.Util;
 
 namespace ES920LRx_SettingTool.Forms

@@ -1442,15 +1442,15 @@ namespace ES920LRx_SettingTool.Forms
                 ushort vendorId = 0;
                 ushort productId = 0;
                 byte productStringLength = 0;
-                if (CP210x.CP210x.Open(idx, ref cp210x) == CP210x.CP210x_STATUS.CP210x_SUCCESS)
+                if (CP210x.CP210x.Open(idx, ref cp210x) == CP210x.CP210x_STATUS.SUCCESS)
                 {
-                    if (CP210x.CP210x.GetDeviceVid(cp210x, ref vendorId) == CP210x.CP210x_STATUS.CP210x_SUCCESS &&
-                        CP210x.CP210x.GetDevicePid(cp210x, ref productId) == CP210x.CP210x_STATUS.CP210x_SUCCESS)
+                    if (CP210x.CP210x.GetDeviceVid(cp210x, ref vendorId) == CP210x.CP210x_STATUS.SUCCESS &&
+                        CP210x.CP210x.GetDevicePid(cp210x, ref productId) == CP210x.CP210x_STATUS.SUCCESS)
                     {
                         CP210x.CP210x_STATUS serialStatus = CP210x.CP210x.GetDeviceSerialNumber(cp210x, productString, ref productStringLength);
                         productString[productStringLength] = '\0';
-                        if (serialStatus == CP210x.CP210x_STATUS.CP210x_SUCCESS
-                           && (CP210x.CP210x.GetPartNumber(cp210x, ref value) == CP210x.CP210x_STATUS.CP210x_SUCCESS) && (value != 34))
+                        if (serialStatus == CP210x.CP210x_STATUS.SUCCESS
+                           && (CP210x.CP210x.GetPartNumber(cp210x, ref value) == CP210x.CP210x_STATUS.SUCCESS) && (value != 34))
                         {
                             CP210x.CP210x.Close(cp210x);
                             continue;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ES920LRx_SettingTool.Data.Database;
-using ES920LRx_SettingTool.Util.Database;
 
 namespace ES920LRx_SettingTool.Forms
 {
