@@ -58,6 +58,15 @@ namespace ES920LRx_SettingTool
             Write(text + "\r\n");
         }
 
+        /// <summary>
+        /// 受信済みのデータを読み出す（受信データがなければ空文字）
+        /// Mono の ReadExisting() は受信データがないとタイムアウト例外になるため
+        /// </summary>
+        public new string ReadExisting()
+        {
+            return (BytesToRead > 0) ? base.ReadExisting() : "";
+        }
+
 
         /// <summary>
         /// comポートの状態を configモードにする
