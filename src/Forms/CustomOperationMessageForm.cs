@@ -96,6 +96,18 @@ namespace ES920LRx_SettingTool.Forms
             return button;
         }
 
+        /// <summary>
+        /// モーダル表示中に非表示にされたらダイアログを閉じる（.NET Framework と同じく ShowDialog を終える）
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Modal && !this.Visible && this.DialogResult == DialogResult.None)
+            {
+                this.DialogResult = DialogResult.Cancel;
+            }
+        }
+
         protected void button_Click(object sender, EventArgs e)
         {
             this.IsButtonClicked = true;

@@ -293,6 +293,8 @@ def control(l):
     elif c == 'reset' and len(a) == 2:
         if a[1] in MODULES:
             MODULES[a[1]].reset()
+            if MODULES[a[1]].series == 'LR':
+                MODULES[a[1]].out('\xfc')  # LR bootloader's reset ACK, awaited by hc08sprg (firmware writing)
         else:
             r = 'error: no module on ' + a[1]
     elif c == 'list':

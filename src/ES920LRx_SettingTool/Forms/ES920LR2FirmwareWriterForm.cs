@@ -749,8 +749,8 @@ namespace ES920LRx_SettingTool.Forms
         private void BackgroundWriterWorker_ProcessChanged(Object sender, ProgressChangedEventArgs e)
         {
             // 途中に表示する値を渡す
-            progressBar_firmWriting.Value = progressBarVal;
-            if (progressBarVal == 100)
+            progressBar_firmWriting.Value = e.ProgressPercentage;
+            if (e.ProgressPercentage == 100)
             {
                 firmwareWriteFinished = true;
                 // 書き込み成功の場合

@@ -628,9 +628,9 @@ namespace ES920LRx_SettingTool.Forms
         private void BackgroundWriterWorker_ProcessChanged(object sender, ProgressChangedEventArgs e)
         {
             // 進捗値設定
-            progressBar_firmWriting.Value = progressBarVal;
+            progressBar_firmWriting.Value = e.ProgressPercentage;
 
-            if (progressBarVal == 100)
+            if (e.ProgressPercentage == 100)
             {
                 firmwareWriteFinished = true;
                 using (CustomOperationMessageForm confirm = new CustomOperationMessageForm())

@@ -683,8 +683,8 @@ namespace ES920LRx_SettingTool.Forms
 
         private void BackgroundWriterWorker_ProcessChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            this.progressBar_firmWriting.Value = this.progressBarVal;
-            if (this.progressBarVal == 100)
+            this.progressBar_firmWriting.Value = e.ProgressPercentage;
+            if (e.ProgressPercentage == 100)
             {
                 this.firmwareWriteFinished = true;
                 using (CustomOperationMessageForm f = new CustomOperationMessageForm())
