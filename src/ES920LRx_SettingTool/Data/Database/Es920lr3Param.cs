@@ -208,7 +208,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
                 else
                 {
-                    if (es920lr3Param.Protocol.Equals("FSK") == false)
+                    if (es920lr3Param.Protocol.Equals("FSK") == true)
                     {
                         if (es920lr3Param.DataRateFsk.Equals("100kbps") || es920lr3Param.DataRateFsk.Equals("150kbps"))
                         {

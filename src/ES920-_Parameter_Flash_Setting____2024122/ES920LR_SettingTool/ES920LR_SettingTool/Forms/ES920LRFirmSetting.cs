@@ -677,6 +677,7 @@ namespace ES920LRx_SettingTool.Forms
                 }
                 comboBox_bw.Text = ModuleParameter["Band Width"];
                 comboBox_sf.Text = ModuleParameter["Spreading Factor"];
+                SelectDatarate();
                 numericUpDown_ch.Value = int.Parse(ModuleParameter["Channel"]);
                 idTextBox_panId.Text = ModuleParameter["PAN ID"];
                 idTextBox_ownId.Text = ModuleParameter["Own Node ID"];
