@@ -276,8 +276,6 @@ namespace ES920LRx_SettingTool.Forms
             // radioButton_LoRa
             // 
             this.radioButton_LoRa.AutoSize = true;
-            this.radioButton_LoRa.Checked = true;
-            this.radioButton_LoRa.TabStop = true;
             this.radioButton_LoRa.Location = new System.Drawing.Point(4, 6);
             this.radioButton_LoRa.Name = "radioButton_LoRa";
             this.radioButton_LoRa.TabIndex = 0;
