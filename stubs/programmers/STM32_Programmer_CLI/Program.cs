@@ -19,6 +19,7 @@ static class Stm32ProgrammerCli
 
     static int Main(string[] args)
     {
+        ToolProcess.TakeName("STM32_Programmer_CLI", args);
         Console.WriteLine("      -------------------------------------------------------------------");
         Console.WriteLine("                STM32CubeProgrammer CLI stand-in (no ST software)");
         Console.WriteLine("      -------------------------------------------------------------------");

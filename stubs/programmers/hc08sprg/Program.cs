@@ -26,6 +26,7 @@ static class Hc08sprg
 
     static int Main(string[] args)
     {
+        ToolProcess.TakeName("hc08sprg", args);
         Console.WriteLine("hc08sprg stand-in - serial bootloader programmer for HC(S)08/ColdFire/Kinetis");
         if (args.Length < 3)
         {
