@@ -16,27 +16,19 @@ namespace FTD2XX_NET
     {
         public enum FT_STATUS
         {
-            FT_OK, FT_INVALID_HANDLE, FT_DEVICE_NOT_FOUND, FT_DEVICE_NOT_OPENED, FT_IO_ERROR,
-            FT_INSUFFICIENT_RESOURCES, FT_INVALID_PARAMETER, FT_INVALID_BAUD_RATE, FT_DEVICE_NOT_OPENED_FOR_ERASE,
-            FT_DEVICE_NOT_OPENED_FOR_WRITE, FT_FAILED_TO_WRITE_DEVICE, FT_EEPROM_READ_FAILED, FT_EEPROM_WRITE_FAILED,
-            FT_EEPROM_ERASE_FAILED, FT_EEPROM_NOT_PRESENT, FT_EEPROM_NOT_PROGRAMMED, FT_INVALID_ARGS, FT_OTHER_ERROR
+            FT_OK, FT_INVALID_HANDLE, FT_DEVICE_NOT_FOUND, FT_IO_ERROR = 4, FT_INVALID_PARAMETER = 6
         }
 
         public enum FT_DEVICE
         {
-            FT_DEVICE_BM, FT_DEVICE_AM, FT_DEVICE_100AX, FT_DEVICE_UNKNOWN, FT_DEVICE_2232, FT_DEVICE_232R,
-            FT_DEVICE_2232H, FT_DEVICE_4232H, FT_DEVICE_232H, FT_DEVICE_X_SERIES
+            FT_DEVICE_232R = 5
         }
 
         public class FT_DEVICE_INFO_NODE
         {
-            public uint Flags;
             public FT_DEVICE Type;
             public uint ID;
-            public uint LocId;
             public string SerialNumber;
-            public string Description;
-            public IntPtr ftHandle;
         }
 
         static readonly string Dir = Environment.GetEnvironmentVariable("ES920_STUB_DIR") ?? "/tmp/es920_stub";
@@ -73,8 +65,7 @@ namespace FTD2XX_NET
             for (int i = 0; i < d.Count; i++)
                 devicelist[i] = new FT_DEVICE_INFO_NODE
                 {
-                    Type = FT_DEVICE.FT_DEVICE_232R, ID = 0x04036001, LocId = (uint)(0x1000 + i),
-                    SerialNumber = d[i][2], Description = "FT232R USB UART", ftHandle = IntPtr.Zero
+                    Type = FT_DEVICE.FT_DEVICE_232R, ID = 0x04036001, SerialNumber = d[i][2]
                 };
             return FT_STATUS.FT_OK;
         }

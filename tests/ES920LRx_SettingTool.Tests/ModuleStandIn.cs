@@ -35,11 +35,6 @@ namespace ES920LRx_SettingTool.Tests
             return port;
         }
 
-        public void Unplug(string port)
-        {
-            Send("unplug " + port);
-        }
-
         public void Reset(string port)
         {
             Send("reset " + port);
