@@ -194,7 +194,8 @@ namespace ES920LRx_SettingTool.Tests
             }
         }
 
-        // 開始ID 1、終了ID 2、ID+パラメータ書き込み: 2台を順に接続し、各台に ID とファイルのパラメータが書かれる
+        // 開始ID 2、終了ID 3、ID+パラメータ書き込み: 2台を順に接続し、各台に ID とファイルのパラメータが書かれる。
+        // 同じ画面で続けて下の範囲(ID 1)を書いても、前回の開始IDを引きずらずに完了する
         private static void ParameterModeRun(string series, Func<BaseModuleContinusWriterForm> create, string paramFile)
         {
             ClearSettings(series, paramFile);
@@ -205,15 +206,21 @@ namespace ES920LRx_SettingTool.Tests
                 try
                 {
                     SelectPort(form, ports[0]);
-                    SetIds(form, "1", "2");
+                    SetIds(form, "2", "3");
                     Ui.Click(form, "radioButton_writeParam");
                     Ui.Click(form, "button_start");
                     ports.Add(NextModule(modules, series));
                     Assert.Equal("全台書き込みが完了しました。", Ui.Dialog("全台書き込み完了", 30000));
                     string log = Status(form);
-                    Assert.Contains("ID:0001 書き込み完了", log);
                     Assert.Contains("ID:0002 書き込み完了", log);
+                    Assert.Contains("ID:0003 書き込み完了", log);
                     Assert.StartsWith("全台書き込み完了", log);
+                    Assert.Equal(100, Ui.Invoke(() => ((ProgressBar)Ui.Field(form, "progressBar_continusWriting")).Value));
+                    ports.Add(modules.Plug(series));
+                    SelectPort(form, ports[2]);
+                    SetIds(form, "1", "1");
+                    Ui.Click(form, "button_start");
+                    Assert.Equal("全台書き込みが完了しました。", Ui.Dialog("全台書き込み完了", 30000));
                     Assert.Equal(100, Ui.Invoke(() => ((ProgressBar)Ui.Field(form, "progressBar_continusWriting")).Value));
                 }
                 catch (Exception e)
@@ -227,7 +234,7 @@ namespace ES920LRx_SettingTool.Tests
                 for (int i = 0; i < ports.Count; i++)
                 {
                     var show = Show(modules, series, ports[i]);
-                    Assert.Equal((i + 1).ToString("X4"), show["Own Node ID"]);
+                    Assert.Equal(((i + 1) % 3 + 1).ToString("X4"), show["Own Node ID"]);
                     Assert.Equal("Coordinator", show["Node"]);
                     Assert.Equal("250kHz", show["Band Width"]);
                     Assert.Equal("9", show["Spreading Factor"]);

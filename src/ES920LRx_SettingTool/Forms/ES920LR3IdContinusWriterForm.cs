@@ -1839,6 +1839,7 @@ namespace ES920LRx_SettingTool.Forms
                     // 前回終了IDをクリア
                     lastWrittenOwnId = "";
                     endOwnId = "";
+                    firstStartOwnId = "";
 
                     using (CustomOperationMessageForm msg = new CustomOperationMessageForm())
                     {

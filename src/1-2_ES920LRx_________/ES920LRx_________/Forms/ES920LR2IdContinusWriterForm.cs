@@ -1269,6 +1269,7 @@ namespace ES920LRx_SettingTool.Forms
           this.progressBar_continusWriting.Value = 100;
           this.lastWrittenOwnId = "";
           this.endOwnId = ""; 
+          this.firstStartOwnId = "";
           
           using (CustomOperationMessageForm form = new CustomOperationMessageForm()) {
               form.MessageIcon = SystemIcons.Information;

@@ -1895,6 +1895,7 @@ namespace ES920LRx_SettingTool.Forms
                     this.progressBar_continusWriting.Value = 100;
                     this.lastWrittenOwnId = "";
                     this.endOwnId = "";
+                    this.firstStartOwnId = "";
                     using (CustomOperationMessageForm msgForm = new CustomOperationMessageForm())
                     {
                         msgForm.MessageIcon = SystemIcons.Information;
