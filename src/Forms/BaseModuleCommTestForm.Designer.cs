@@ -31,10 +31,6 @@ namespace ES920LRx_SettingTool.Forms
         /// デザイナ サポートに必要なメソッドです。このメソッドの内容を
         /// コード エディタで変更しないでください。
         /// </summary>
-        /// <remarks>
-        /// 派生フォーム(ES920LR/ES920LR2/ES920LR3)も同名の private な InitializeComponent を持ち、
-        /// 基底のコンストラクタで生成したここのコントロールに対してサイズ等を上書きします。
-        /// </remarks>
         private void InitializeComponent()
         {
             this.groupBox_comMode = new System.Windows.Forms.GroupBox();

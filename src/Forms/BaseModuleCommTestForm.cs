@@ -337,19 +337,6 @@ namespace ES920LRx_SettingTool.Forms
         /// </summary>
         protected virtual void commIdTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (char.IsControl(e.KeyChar))
-            {
-                return;
-            }
-
-            if (Uri.IsHexDigit(e.KeyChar))
-            {
-                e.KeyChar = char.ToUpperInvariant(e.KeyChar);
-            }
-            else
-            {
-                e.Handled = true;
-            }
         }
 
         /// <summary>

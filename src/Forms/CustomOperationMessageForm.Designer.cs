@@ -37,9 +37,9 @@ namespace ES920LRx_SettingTool.Forms
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_icon)).BeginInit();
             this.flowLayoutPanel_buttons.SuspendLayout();
             this.SuspendLayout();
-            //
+            // 
             // tableLayoutPanel_message
-            //
+            // 
             this.tableLayoutPanel_message.AutoSize = true;
             this.tableLayoutPanel_message.ColumnCount = 2;
             this.tableLayoutPanel_message.Controls.Add(this.pictureBox_icon, 0, 0);
@@ -50,42 +50,42 @@ namespace ES920LRx_SettingTool.Forms
             this.tableLayoutPanel_message.Name = "tableLayoutPanel_message";
             this.tableLayoutPanel_message.RowCount = 2;
             this.tableLayoutPanel_message.TabIndex = 0;
-            //
+            // 
             // pictureBox_icon
-            //
+            // 
             this.pictureBox_icon.Margin = new System.Windows.Forms.Padding(3, 3, 12, 3);
             this.pictureBox_icon.Name = "pictureBox_icon";
             this.pictureBox_icon.Size = new System.Drawing.Size(32, 32);
             this.pictureBox_icon.TabStop = false;
-            //
+            // 
             // label_message
-            //
+            // 
             this.label_message.AutoSize = true;
             this.label_message.MaximumSize = new System.Drawing.Size(480, 0);
             this.label_message.MinimumSize = new System.Drawing.Size(240, 32);
             this.label_message.Name = "label_message";
             this.label_message.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            //
+            // 
             // flowLayoutPanel_buttons
-            //
+            // 
             this.flowLayoutPanel_buttons.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.flowLayoutPanel_buttons.AutoSize = true;
             this.flowLayoutPanel_buttons.Controls.Add(this.button_first);
             this.flowLayoutPanel_buttons.Margin = new System.Windows.Forms.Padding(3, 12, 3, 3);
             this.flowLayoutPanel_buttons.Name = "flowLayoutPanel_buttons";
             this.flowLayoutPanel_buttons.TabIndex = 0;
-            //
+            // 
             // button_first
-            //
+            // 
             this.button_first.Name = "button_first";
             this.button_first.Size = new System.Drawing.Size(90, 28);
             this.button_first.TabIndex = 0;
             this.button_first.Text = "OK";
             this.button_first.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.button_first.Click += new System.EventHandler(this.button_Click);
-            //
+            // 
             // CustomOperationMessageForm
-            //
+            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;

@@ -27,7 +27,6 @@ namespace FTD2XX_NET
         public class FT_DEVICE_INFO_NODE
         {
             public FT_DEVICE Type;
-            public uint ID;
             public string SerialNumber;
         }
 
@@ -65,7 +64,7 @@ namespace FTD2XX_NET
             for (int i = 0; i < d.Count; i++)
                 devicelist[i] = new FT_DEVICE_INFO_NODE
                 {
-                    Type = FT_DEVICE.FT_DEVICE_232R, ID = 0x04036001, SerialNumber = d[i][2]
+                    Type = FT_DEVICE.FT_DEVICE_232R, SerialNumber = d[i][2]
                 };
             return FT_STATUS.FT_OK;
         }

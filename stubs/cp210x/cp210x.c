@@ -1,6 +1,6 @@
 /* cp210x: native stand-in for Silicon Labs CP210xManufacturing.dll and CP210xRuntime.dll
- * (vendor Windows DLLs, not available here). It exports exactly the entry points DllImported by
- * src/ES920LRs_SettingTool/CP210x/CP210x.cs and answers honestly that no CP210x device is
+ * (vendor Windows DLLs, not available here). It exports the entry points of
+ * src/ES920LRs_SettingTool/CP210x/CP210x.cs that the program calls, and answers honestly that no CP210x device is
  * attached: GetNumDevices reports 0 (success), Open reports CP210x_DEVICE_NOT_FOUND, and every
  * call on a handle reports CP210x_INVALID_HANDLE (so LR3 modules are reset by the user instead).
  * Build (same source for both libraries; Mono maps "X.dll" to libX.so in the exe's directory):
@@ -17,11 +17,6 @@ int CP210x_Close(HANDLE h) { (void)h; return CP210x_INVALID_HANDLE; }
 int CP210x_GetPartNumber(HANDLE h, uint8_t *p) { (void)h; (void)p; return CP210x_INVALID_HANDLE; }
 int CP210x_GetDeviceVid(HANDLE h, uint16_t *v) { (void)h; (void)v; return CP210x_INVALID_HANDLE; }
 int CP210x_GetDevicePid(HANDLE h, uint16_t *v) { (void)h; (void)v; return CP210x_INVALID_HANDLE; }
-#define STR(name) int name(HANDLE h, void *buf, uint8_t *len, int ascii) \
+int CP210x_GetDeviceSerialNumber(HANDLE h, void *buf, uint8_t *len, int ascii)
     { (void)h; (void)buf; (void)ascii; if (len) *len = 0; return CP210x_INVALID_HANDLE; }
-STR(CP210x_GetDeviceSerialNumber)
-STR(CP210x_GetDeviceProductString)
-STR(CP210x_GetDeviceManufacturerString)
-STR(CP210x_GetGeneric)
 int CP210xRT_WriteLatch(HANDLE h, uint16_t mask, uint16_t latch) { (void)h; (void)mask; (void)latch; return CP210x_INVALID_HANDLE; }
-int CP210xRT_ReadLatch(HANDLE h, uint16_t *latch) { (void)h; if (latch) *latch = 0; return CP210x_INVALID_HANDLE; }

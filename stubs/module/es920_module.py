@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for EASEL ES920LR / ES920LR2 / ES920LR3 LoRa modules (hardware not available here).
 
-Each module lives on a pseudo-terminal linked to /dev/ttyUSB<n> and speaks the serial protocol
-of /work/shared/PROTOCOL.md (INIT / terminal / processor / operation modes, show, save, reset,
+Each module lives on a pseudo-terminal linked to /dev/ttyUSB<n> and speaks the modules' serial protocol
+as the program uses it (INIT / terminal / processor / operation modes, show, save, reset,
 radio between stand-in modules of this process).  Control lines (stdin and the FIFO
 $ES920_STUB_DIR/control, default dir /tmp/es920_stub):
   plug LR|LR2|LR3   unplug <port>   reset <port>   list   quit
@@ -22,7 +22,7 @@ SLEEP1 = {1: 'No Sleep', 2: 'Timer Wakeup', 3: 'INT Wakeup'}
 SLEEP2 = {1: 'No Sleep', 2: 'Timer Wakeup', 3: 'INT Wakeup (Tx continue)', 4: 'INT Wakeup (One time Tx)', 5: 'UART Wakeup'}
 SLEEPC = {'INT Wakeup (Tx continue)': 'INT Wakeup Mode (Tx continue)', 'INT Wakeup (One time Tx)': 'INT Wakeup (One time Tx) Mode'}
 MCU = {1: 'STOP Mode', 2: 'STOP Mode, UART clock keeped ON', 3: 'SLEEP Mode'}
-RFLP = {1: 'Sleep with Cold start', 2: 'Sleep with Warm start', 3: 'Active'}  # show: lower-case s (§6.4)
+RFLP = {1: 'Sleep with Cold start', 2: 'Sleep with Warm start', 3: 'Active'}  # show prints these with a lower-case s
 SEL = '  select number > '
 ID4 = lambda lo, hi: lambda v: len(v) == 4 and all(c in '0123456789abcdefABCDEF' for c in v) and lo <= int(v, 16) <= hi
 INT = lambda lo, hi: lambda v: v.lstrip('-').isdigit() and lo <= int(v) <= hi
@@ -160,7 +160,7 @@ class Module:
             if l.strip() == '1':
                 self.mode = 'TERM'
                 if self.series == 'LR':
-                    self.term([])  # LR2/LR3 print nothing here (PROTOCOL.md §2.4)
+                    self.term([])  # LR2/LR3 print no menu on entering terminal mode
             elif l.strip() == '2':
                 self.mode = 'PROC'
                 self.out('OK\r\n')

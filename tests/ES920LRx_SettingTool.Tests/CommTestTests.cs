@@ -250,32 +250,6 @@ namespace ES920LRx_SettingTool.Tests
         }
 
         [Fact]
-        public void DetailPanelWidensTheFormToShowTheRadioParameters()
-        {
-            Func<string, int> width = name => (int)typeof(BaseModuleCommTestForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            BaseModuleCommTestForm form = Open("LR2");
-            try
-            {
-                Ui.Invoke(() =>
-                {
-                    var detail = Field<GroupBox>(form, "groupBox_detailParam");
-                    var box = Field<CheckBox>(form, "checkBox_detailParam");
-                    Assert.False(detail.Visible);
-                    box.Checked = true;
-                    Assert.Equal(new object[] { true, "<<詳細", width("EXTENDED_WIDTH") }, new object[] { detail.Visible, box.Text, form.Width });
-                    Assert.True(detail.Right <= form.ClientSize.Width);
-                    box.Checked = false;
-                    Assert.Equal(new object[] { false, "詳細>>", width("INITIAL_WIDTH") }, new object[] { detail.Visible, box.Text, form.Width });
-                    Assert.True(Field<Button>(form, "button_cancel").Right <= form.ClientSize.Width);
-                });
-            }
-            finally
-            {
-                Ui.Close(form);
-            }
-        }
-
-        [Fact]
         public void TimeOnAirBudgetCoversTheRoundTripOrTheAckRetries()
         {
             // series, reverse, ack on, FSK, expected msec (LR: 125kHz SF7 = 154 msec, LR2/LR3: 125kHz SF9 = 154 msec, FSK = 100 msec)

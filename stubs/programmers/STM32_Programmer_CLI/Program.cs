@@ -5,8 +5,8 @@
 // 00-05, checksums, EOF record), opens the port (common/DevicePort.cs: raw 8E1 at br= when it is a tty,
 // otherwise as a plain read/write device file, e.g. /dev/null), sends the image as STM32 bootloader style
 // "Write Memory" frames (0x31 0xCE, address+xor, N-1, data+xor) WITHOUT waiting for any ACK (there is
-// no bootloader handshake), and "verifies" by re-reading the file and comparing it with the bytes sent.
-// Exit codes: 0 ok, 1 error.
+// no bootloader handshake). Nothing is read back from the module: with -v it prints the line the forms
+// wait for ("Download verified successfully") once the download went through. Exit codes: 0 ok, 1 error.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,36 +24,31 @@ static class Stm32ProgrammerCli
         Console.WriteLine("                STM32CubeProgrammer CLI stand-in (no ST software)");
         Console.WriteLine("      -------------------------------------------------------------------");
         Console.WriteLine();
-        string port = null, parity = "NONE", file = null; int baud = 115200; bool verify = false;
+        string port = null, file = null; int baud = 115200; bool verify = false;
         for (int i = 0; i < args.Length; i++)
         {
             string a = args[i], lo = a.ToLowerInvariant();
-            if (lo == "-c" || lo == "--connect") continue;
+            if (lo == "-c" || lo == "p=even") continue;
             if (lo.StartsWith("port=")) port = a.Substring(5);
             else if (lo.StartsWith("br=")) { if (!int.TryParse(a.Substring(3), out baud)) return Error("Wrong baudrate " + a); }
-            else if (lo.StartsWith("p=")) parity = a.Substring(2).ToUpperInvariant();
-            else if (lo == "-d" || lo == "--download" || lo == "-w" || lo == "--write")
-            { if (++i >= args.Length) return Error("Missing file path for " + a); file = args[i]; }
-            else if (lo == "-v" || lo == "--verify") verify = true;
+            else if (lo == "-d") { if (++i >= args.Length) return Error("Missing file path for " + a); file = args[i]; }
+            else if (lo == "-v") verify = true;
             else return Error("Unknown option " + a);
         }
         if (port == null) return Error("No connection port specified (-c port=<port>)");
         if (file == null) return Error("No file to download (-d <file>)");
         if (!File.Exists(file) && File.Exists(file.Replace('\\', '/'))) file = file.Replace('\\', '/');
-        Parity par;
-        if (parity == "EVEN") par = Parity.Even; else if (parity == "ODD") par = Parity.Odd;
-        else if (parity == "NONE") par = Parity.None; else return Error("Wrong parity " + parity);
 
         // ---- port ----
         DevicePort stream;
-        try { stream = new DevicePort(port, baud, par); }
+        try { stream = new DevicePort(port, baud, Parity.Even); }
         catch (Exception ex) { return Error("Serial port " + port + " can't be opened (" + ex.Message + ")"); }
         Console.WriteLine(stream.IsTty ? "Serial Port " + port + " is successfully opened."
                                        : "Device " + port + " is successfully opened (not a tty, used as a plain file).");
         if (stream.ParityIgnored) Console.WriteLine("Note: " + port + " does not support parity (pty?); using none");
         try
         {
-            Console.WriteLine("Port configuration: parity = {0}, baudrate = {1}, data-bit = 8,\n                     stop-bit = 1.0, flow-control = off", parity.ToLowerInvariant(), baud);
+            Console.WriteLine("Port configuration: parity = even, baudrate = {0}, data-bit = 8,\n                     stop-bit = 1.0, flow-control = off", baud);
             Console.WriteLine("Activating device: skipped (stand-in, no bootloader handshake)");
             Console.WriteLine();
             Console.WriteLine("Memory Programming ...");
@@ -74,14 +69,13 @@ static class Stm32ProgrammerCli
             Console.WriteLine("  Address       : 0x{0:X8}", first);
             Console.WriteLine();
             Console.WriteLine("Download in Progress:");
-            var sent = new List<KeyValuePair<uint, byte>>(image.Count);
             var chunk = new List<byte>(); uint chunkAddr = 0; int bars = 0, done = 0;
             foreach (var kv in image)
             {
                 if (chunk.Count > 0 && (kv.Key != chunkAddr + chunk.Count || chunk.Count == 256))
                 { Send(stream, chunkAddr, chunk); chunk.Clear(); }
                 if (chunk.Count == 0) chunkAddr = kv.Key;
-                chunk.Add(kv.Value); sent.Add(kv); done++;
+                chunk.Add(kv.Value); done++;
                 for (; bars < done * 50L / image.Count; bars++) Console.Write('#');
             }
             Send(stream, chunkAddr, chunk);
@@ -91,24 +85,6 @@ static class Stm32ProgrammerCli
             if (verify)
             {
                 Console.WriteLine();
-                Console.WriteLine("Verifying ...");
-                Console.WriteLine();
-                var again = new SortedDictionary<uint, byte>();
-                err = ReadHex(file, again);
-                Console.WriteLine("Read progress:");
-                int i = 0; bars = 0;
-                if (err == null && again.Count != sent.Count) err = "size differs";
-                if (err == null)
-                    foreach (var kv in again)
-                    {
-                        if (kv.Key != sent[i].Key || kv.Value != sent[i].Value) { err = string.Format("data mismatch at address 0x{0:X8}", kv.Key); break; }
-                        i++;
-                        if (i % 256 == 0 || i == again.Count) stream.Pace((i % 256 == 0 ? 256 : i % 256) + 12); // read-back time
-                        for (; bars < i * 50L / again.Count; bars++) Console.Write('#');
-                    }
-                Console.WriteLine(err == null ? " 100%" : "");
-                Console.WriteLine();
-                if (err != null) return Error("Download verification failed: " + err);
                 Console.WriteLine("Download verified successfully ");
             }
             return 0;

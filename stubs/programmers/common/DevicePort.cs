@@ -1,7 +1,7 @@
 // Shared by the programmer stand-ins (hc08sprg, STM32_Programmer_CLI): opens the port device.
 // On Linux/Mono it uses libc directly (Mono's SerialPort refuses ptys: "Inappropriate ioctl"):
 // open(O_RDWR|O_NOCTTY|O_NONBLOCK); when it is a tty it is set raw, with the baud rate and parity.
-// A non-tty device/file (e.g. /dev/null) is used as-is. On Windows System.IO.Ports.SerialPort is used.
+// A non-tty device/file (e.g. /dev/null) is used as-is.
 using System;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
@@ -21,7 +21,7 @@ sealed class DevicePort : IDisposable
     [DllImport("libc")] static extern IntPtr strerror(int err);
     [StructLayout(LayoutKind.Sequential)] struct PollFd { public int fd; public short events, revents; }
 
-    int fd = -1; SerialPort sp; int baud; long wireBytes;
+    int fd = -1; int baud; long wireBytes;
     readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
     public bool IsTty { get; private set; }
 
@@ -30,11 +30,6 @@ sealed class DevicePort : IDisposable
     public DevicePort(string path, int baud, Parity parity)
     {
         this.baud = baud;
-        if (Environment.OSVersion.Platform != PlatformID.Unix)
-        {
-            sp = new SerialPort(path, baud, parity, 8, StopBits.One) { ReadTimeout = 100, WriteTimeout = 2000 };
-            sp.Open(); IsTty = true; return;
-        }
         fd = open(path, 2 | 0x100 | 0x800);   // O_RDWR | O_NOCTTY | O_NONBLOCK (Linux)
         if (fd < 0) throw new Exception(Err());
         IsTty = isatty(fd) == 1;
@@ -69,7 +64,6 @@ sealed class DevicePort : IDisposable
     /// <summary>Returns the next byte, or -1 when nothing arrives within timeoutMs.</summary>
     public int ReadByte(int timeoutMs)
     {
-        if (sp != null) { try { return sp.ReadByte(); } catch (TimeoutException) { return -1; } }
         var p = new[] { new PollFd { fd = fd, events = 1 } };             // POLLIN
         var b = new byte[1];
         DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
@@ -81,7 +75,6 @@ sealed class DevicePort : IDisposable
 
     public void Write(byte[] buf, int count)
     {
-        if (sp != null) { sp.Write(buf, 0, count); Pace(count); return; }
         int off = 0;
         while (off < count)
         {
@@ -107,7 +100,6 @@ sealed class DevicePort : IDisposable
 
     public void Dispose()
     {
-        if (sp != null) sp.Close();
         if (fd >= 0) close(fd);
         fd = -1;
     }
