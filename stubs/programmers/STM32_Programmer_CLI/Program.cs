@@ -2,8 +2,7 @@
 // which is not available here. Used by the ES920LR2/LR3 firmware writer and ID continuous writer forms:
 //   STM32_Programmer_CLI -c port=<port> br=115200 P=EVEN -d "<file.hex>" -v
 // What it really does: parses the arguments, reads and validates the Intel HEX file (record types
-// 00-05, checksums, EOF record), opens the port (common/DevicePort.cs: raw 8E1 at br= when it is a tty,
-// otherwise as a plain read/write device file, e.g. /dev/null), sends the image as STM32 bootloader style
+// 00-05, checksums, EOF record), opens the port (common/DevicePort.cs: raw 8E1 at br=), sends the image as STM32 bootloader style
 // "Write Memory" frames (0x31 0xCE, address+xor, N-1, data+xor) WITHOUT waiting for any ACK (there is
 // no bootloader handshake). Nothing is read back from the module: with -v it prints the line the forms
 // wait for ("Download verified successfully") once the download went through. Exit codes: 0 ok, 1 error.
@@ -43,8 +42,7 @@ static class Stm32ProgrammerCli
         DevicePort stream;
         try { stream = new DevicePort(port, baud, Parity.Even); }
         catch (Exception ex) { return Error("Serial port " + port + " can't be opened (" + ex.Message + ")"); }
-        Console.WriteLine(stream.IsTty ? "Serial Port " + port + " is successfully opened."
-                                       : "Device " + port + " is successfully opened (not a tty, used as a plain file).");
+        Console.WriteLine("Serial Port " + port + " is successfully opened.");
         if (stream.ParityIgnored) Console.WriteLine("Note: " + port + " does not support parity (pty?); using none");
         try
         {

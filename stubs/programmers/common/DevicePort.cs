@@ -1,7 +1,6 @@
 // Shared by the programmer stand-ins (hc08sprg, STM32_Programmer_CLI): opens the port device.
 // On Linux/Mono it uses libc directly (Mono's SerialPort refuses ptys: "Inappropriate ioctl"):
-// open(O_RDWR|O_NOCTTY|O_NONBLOCK); when it is a tty it is set raw, with the baud rate and parity.
-// A non-tty device/file (e.g. /dev/null) is used as-is.
+// open(O_RDWR|O_NOCTTY|O_NONBLOCK), then the tty is set raw, with the baud rate and parity.
 using System;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
@@ -13,7 +12,6 @@ sealed class DevicePort : IDisposable
     [DllImport("libc", SetLastError = true)] static extern IntPtr read(int fd, byte[] buf, IntPtr n);
     [DllImport("libc", SetLastError = true)] static extern IntPtr write(int fd, byte[] buf, IntPtr n);
     [DllImport("libc", SetLastError = true)] static extern int poll([In, Out] PollFd[] fds, uint n, int timeout);
-    [DllImport("libc")] static extern int isatty(int fd);
     [DllImport("libc", SetLastError = true)] static extern int tcgetattr(int fd, byte[] termios);
     [DllImport("libc", SetLastError = true)] static extern int tcsetattr(int fd, int act, byte[] termios);
     [DllImport("libc")] static extern void cfmakeraw(byte[] termios);
@@ -23,7 +21,6 @@ sealed class DevicePort : IDisposable
 
     int fd = -1; int baud; long wireBytes;
     readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-    public bool IsTty { get; private set; }
 
     static string Err() { return Marshal.PtrToStringAnsi(strerror(Marshal.GetLastWin32Error())); }
 
@@ -32,8 +29,6 @@ sealed class DevicePort : IDisposable
         this.baud = baud;
         fd = open(path, 2 | 0x100 | 0x800);   // O_RDWR | O_NOCTTY | O_NONBLOCK (Linux)
         if (fd < 0) throw new Exception(Err());
-        IsTty = isatty(fd) == 1;
-        if (!IsTty) return;
         var t = new byte[64];                  // struct termios (60 bytes on Linux glibc)
         if (tcgetattr(fd, t) != 0) { string e = Err(); close(fd); throw new Exception(e); }
         cfmakeraw(t);
@@ -89,9 +84,9 @@ sealed class DevicePort : IDisposable
         Pace(count);
     }
 
-    /// <summary>Keeps the pace of a real UART (10 bits per byte at the baud rate), also for ptys and
-    /// plain files, so progress output is spread over time as with real hardware.</summary>
-    public void Pace(int bytes)
+    /// <summary>Keeps the pace of a real UART (10 bits per byte at the baud rate), also for ptys,
+    /// so progress output is spread over time as with real hardware.</summary>
+    void Pace(int bytes)
     {
         wireBytes += bytes;
         long due = wireBytes * 10000 / baud - clock.ElapsedMilliseconds;

@@ -7,7 +7,7 @@
 // opens the serial port (text before '!'), waits for the module's reset ACK byte 0xFC with a
 // per-second countdown, then sends the image as simple frames 'W' addr(4, BE) len(1) data and
 // prints the progress lines the forms parse. There is NO real AN2295 protocol (no replies checked).
-//   HC08SPRG_ACK_TIMEOUT=<s>  reset-ACK wait in seconds (default 20; 0 = don't wait for an ACK)
+//   HC08SPRG_ACK_TIMEOUT=<s>  reset-ACK wait in seconds (default 20)
 // Exit codes: 0 ok, 1 usage, 2 file error, 3 port error, 4 ACK timeout, 5 write error.
 using System;
 using System.Collections.Generic;
@@ -64,7 +64,6 @@ static class Hc08sprg
         DevicePort sp;
         try { sp = new DevicePort(port, speed, Parity.None); }
         catch (Exception ex) { return Fail(3, "can't open port " + port + " (" + ex.Message + ")"); }
-        if (!sp.IsTty) { sp.Dispose(); return Fail(3, "can't open port " + port + " (not a serial port)"); }
 
         try
         {
@@ -73,35 +72,30 @@ static class Hc08sprg
             // ---- wait for the reset ACK (0xFC) ----
             int timeout = 20, t;
             string env = Environment.GetEnvironmentVariable("HC08SPRG_ACK_TIMEOUT");
-            if (!string.IsNullOrEmpty(env) && int.TryParse(env, out t) && t >= 0) timeout = t;
-            if (timeout == 0)
-                Console.WriteLine("Reset ACK wait disabled (HC08SPRG_ACK_TIMEOUT=0)");
-            else
+            if (!string.IsNullOrEmpty(env) && int.TryParse(env, out t) && t > 0) timeout = t;
+            while (sp.ReadByte(0) >= 0) { }                       // discard stale input
+            bool acked = false;
+            DateTime end = DateTime.UtcNow.AddSeconds(timeout);
+            int shown = -1;
+            while (!acked)
             {
-                while (sp.ReadByte(0) >= 0) { }                       // discard stale input
-                bool acked = false;
-                DateTime end = DateTime.UtcNow.AddSeconds(timeout);
-                int shown = -1;
-                while (!acked)
+                int left = (int)Math.Ceiling((end - DateTime.UtcNow).TotalSeconds);
+                if (left < 0) left = 0;
+                if (left != shown)
                 {
-                    int left = (int)Math.Ceiling((end - DateTime.UtcNow).TotalSeconds);
-                    if (left < 0) left = 0;
-                    if (left != shown)
-                    {
-                        Console.WriteLine("Waiting for HC(S)08/ColdFire/Kinetis reset ACK (timeout: {0}s)...", left);
-                        shown = left;
-                    }
-                    if (left == 0) break;
-                    if (sp.ReadByte(200) == 0xFC) acked = true;
+                    Console.WriteLine("Waiting for HC(S)08/ColdFire/Kinetis reset ACK (timeout: {0}s)...", left);
+                    shown = left;
                 }
-                if (!acked)
-                {
-                    Console.WriteLine("Program memory failed.");
-                    Console.WriteLine("Error: no reset ACK (0xFC) received from " + port);
-                    return 4;
-                }
-                Console.WriteLine("Reset ACK received 0xfc (good)");
+                if (left == 0) break;
+                if (sp.ReadByte(200) == 0xFC) acked = true;
             }
+            if (!acked)
+            {
+                Console.WriteLine("Program memory failed.");
+                Console.WriteLine("Error: no reset ACK (0xFC) received from " + port);
+                return 4;
+            }
+            Console.WriteLine("Reset ACK received 0xfc (good)");
 
             // ---- program ----
             int total = image.Count, done = 0, lastTen = -1;
