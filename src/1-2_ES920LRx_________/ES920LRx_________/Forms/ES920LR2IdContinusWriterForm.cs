@@ -1170,6 +1170,8 @@ namespace ES920LRx_SettingTool.Forms
                             //書き込みID指定
                             this.currentOwnId = this.idTextBox_startId.Text;
                             this.endOwnId = this.idTextBox_endId.Text;
+                            this.decimalEndId = Convert.ToInt32(endOwnId,16);
+                            this.firstStartOwnId = this.currentOwnId;
                         } else {
                         //連続書き込み開始=>前回からの再開
                             Log.Write(Log.LogLevel.INFO , string.Format("ID連続書き込み開始：前回からの再開"));
@@ -1398,6 +1400,14 @@ namespace ES920LRx_SettingTool.Forms
             }));
           }catch( Exception ex) {
             Log.FatalErrorMessage(ex);
+            this.Invoke(new Action(()=>{
+                this.restartMode = true;
+                this.EnableUserOperation();
+                if ((msgNextWaitModuleForm != null) && msgNextWaitModuleForm.Visible) {
+                    msgNextWaitModuleForm.Hide();
+                    msgNextWaitModuleForm.Dispose();
+                }
+            }));
           }
         }
 
@@ -2220,7 +2230,7 @@ namespace ES920LRx_SettingTool.Forms
           this.TargetPort.WriteLine("show");
           string result = TargetPort.ReadTo("Rx Boosted                  : ");
 
-          string afterReceived = this.TargetPort.ReadExisting();
+          string afterReceived = this.TargetPort.ReadTo("\r\n") + this.TargetPort.ReadExisting();
           string[] resultSplit = result.Split(newLine, StringSplitOptions.None);
           if (WroteModuleParameter.Count != 0) {
             WroteModuleParameter.Clear();
