@@ -262,7 +262,7 @@ namespace ES920LRx_SettingTool.CP210x
             IntPtr snum = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
 
             byte len = 0;
-            int retVal = CP210x_GetDeviceProductString(handle, snum, ref len, true);
+            int retVal = CP210x_GetGeneric(handle, snum, ref len, true);
             if (retVal == 0)
             {
                 Marshal.Copy(snum, lpSerialNumber, 0, len);
@@ -319,7 +319,7 @@ namespace ES920LRx_SettingTool.CP210x
             Microsoft.Win32.RegistryKey rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyname);
 
             //文字列配列でレジストリバリューが見つからない場合は「-1」を戻す
-            if (Array.IndexOf(rkey.GetValueNames(), "PortName") != -1)
+            if (rkey != null && Array.IndexOf(rkey.GetValueNames(), "PortName") != -1)
             {
                 //値取得    
                 return (string)rkey.GetValue("PortName");
