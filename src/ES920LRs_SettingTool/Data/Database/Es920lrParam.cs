@@ -213,7 +213,7 @@ namespace ES920LRx_SettingTool.Data.Database
             writer.Write(",");
             writer.Write(this.sendtime);
             writer.Write(",");
-            writer.Write(this.senddata);
+            writer.Write(EncodeCsvCellText(this.senddata ?? ""));
             writer.Write(",");
             writer.Write(this.aeskey);
 
@@ -568,10 +568,10 @@ namespace ES920LRx_SettingTool.Data.Database
         {
             string cell = text;
 
-            //文字列内に"を含む場合、以下変換を行う。
+            //文字列内に"または,を含む場合、以下変換を行う。
             //"→""
             //そして""を文字列全体で囲む。
-            if (text.Contains("\""))
+            if (text.Contains("\"") || text.Contains(","))
             {
                 cell = "\"";
                 cell += text.Replace("\"", "\"\"");
