@@ -117,6 +117,11 @@ namespace ES920LRx_SettingTool.Forms
                     // 使用中(アクセス不能)の場合は、COM一覧から除去する
                     comboBox_comPort.Items.Remove(port);
                 }
+                catch (System.IO.IOException)
+                {
+                    // 開けないポートの場合は、COM一覧から除去する
+                    comboBox_comPort.Items.Remove(port);
+                }
             }
         }
     }
