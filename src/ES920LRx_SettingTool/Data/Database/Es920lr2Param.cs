@@ -807,7 +807,7 @@ namespace ES920LRx_SettingTool.Data.Database
             sw.Write(",");
 
             // 送信データ
-            sw.Write(this.senddata);
+            sw.Write(Es920lr2Param.EncodeCsvCellText(this.senddata ?? ""));
             sw.Write(",");
 
             // 暗号化AESキー
@@ -1304,7 +1304,7 @@ namespace ES920LRx_SettingTool.Data.Database
         private static string EncodeCsvCellText(string text)
         {
             string result = text;
-            if (text.Contains("\""))
+            if (text.Contains("\"") || text.Contains(","))
             {
                 result = "\"";
 
