@@ -56,7 +56,7 @@ namespace ES920LRx_SettingTool.Data.Database
             writer.Write(power); writer.Write(",");               // power
             writer.Write(format); writer.Write(",");                // format
             writer.Write(sendtime); writer.Write(",");            // sendtime
-            writer.Write(senddata); writer.Write(",");              // senddata
+            writer.Write(EncodeCsvCellText(senddata ?? "")); writer.Write(",");              // senddata
             writer.Write(aeskey);              // aeskey
 
             writer.Flush();
@@ -679,7 +679,7 @@ namespace ES920LRx_SettingTool.Data.Database
         private static string EncodeCsvCellText(string text)
         {
             string encodeText = text;
-            if (text.Contains("\""))
+            if (text.Contains("\"") || text.Contains(","))
             {
                 encodeText = "\"";
                 encodeText += text.Replace("\"", "\"\"");
