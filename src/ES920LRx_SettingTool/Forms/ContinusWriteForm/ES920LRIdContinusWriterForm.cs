@@ -453,6 +453,7 @@ namespace ES920LRx_SettingTool.Forms
         {
             base.DisableUserOperation();
             progressBar_continusWriting.Enabled = true;
+            this.backgroungWriterWorkerCancel = false;
             // バックグラウンドで実行する
             this.backgroundWriterWorker.WorkerReportsProgress = true; // 進捗状況を報告することをtrueにする
             this.backgroundWriterWorker.RunWorkerAsync(); // バックグラウンドで実行
@@ -779,6 +780,7 @@ namespace ES920LRx_SettingTool.Forms
             catch (Exception ex)
             {
                 Log.FatalErrorMessage(this, ex);
+                e.Cancel = true;
                 return;
             }
             finally
@@ -1593,6 +1595,7 @@ namespace ES920LRx_SettingTool.Forms
                         this.textBox_status.ResetText();
                         this.currentOwnId = this.idTextBox_startId.Text;
                         this.endOwnId = this.idTextBox_endId.Text;
+                        this.decimalEndId = Convert.ToInt32(this.endOwnId, 16); // 終了IDの変更があるのかの確認用に取得
                     }
                     else
                     {
