@@ -1684,6 +1684,7 @@ namespace ES920LRx_SettingTool.Forms
 
                         // ユーザ操作された終了IDで終了IDを更新
                         endOwnId = this.idTextBox_endId.Text;
+                        decimalEndId = Convert.ToInt32(endOwnId, 16);
                     }
                     else
                     {
