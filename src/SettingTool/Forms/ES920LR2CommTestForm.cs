@@ -1980,7 +1980,16 @@ namespace ES920LRx_SettingTool.Forms
         {
             SerialPort_ES920LR2 senderPortSerialDevice = (SerialPort_ES920LR2)sender;
 
-            String data = senderPortSerialDevice.ReadLine();
+            String data;
+            try
+            {
+                data = senderPortSerialDevice.ReadLine();
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
 
             Log.Write(Log.LogLevel.DEBUG, string.Format("送信側データ:{0}", data));
 
