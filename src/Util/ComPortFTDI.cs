@@ -40,6 +40,7 @@ namespace ES920LRx_SettingTool.Util
                             {
                                 PortIndex.Add(comPortName, i);
                             }
+                            ftdi.Close();
                         }
                     }
                 }
