@@ -43,7 +43,11 @@ namespace ES920LRx_SettingTool.Util {
                 if (m_actionQueue.Count > 0) {
                     var queue = m_actionQueue.Dequeue();
                     Monitor.Exit(this);
-                    queue.action.DynamicInvoke(queue.args);
+                    try {
+                        queue.action.DynamicInvoke(queue.args);
+                    } catch (Exception) {
+                        // 要求の処理で例外が発生しても、残りの要求を処理し続ける
+                    }
                     Monitor.Enter(this);
                 } else if (m_state == State.exitting) {
                     m_state = State.inactive;
@@ -100,8 +104,10 @@ namespace ES920LRx_SettingTool.Util {
                 m_OnExitComp = OnExitComp;
                 break;
             case State.exitting:
-                Monitor.Wait(this);
-                m_OnExitComp = OnExitComp;
+                while (m_state == State.exitting) {
+                    Monitor.Wait(this);
+                }
+                OnExitComp?.Invoke();
                 break;
             case State.inactive:
                 OnExitComp?.Invoke();
