@@ -676,7 +676,11 @@ namespace ES920LRx_SettingTool.Forms
                     this.idTextBox_panId.Text = this.ModuleParameters.PanId;
                     this.comboBox_bw.SelectedItem = this.ModuleParameters.BandWidth;
                     this.comboBox_sf.SelectedItem = this.ModuleParameters.SpreadingFactor;
+                    this.numericUpDown_ch.Maximum = 15;
                     this.numericUpDown_ch.Value = this.ModuleParameters.Channel;
+
+                    //帯域幅に応じたチャンネル制限
+                    comboBox_bw_SelectionChangeCommitted(this.comboBox_bw, EventArgs.Empty);
 
                     //データレート選択
                     SelectDatarate();
