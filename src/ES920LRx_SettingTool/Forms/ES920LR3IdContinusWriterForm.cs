@@ -3182,7 +3182,7 @@ namespace ES920LRx_SettingTool.Forms
             // 現在の設定値を表示させて読み出す
             TargetPort.WriteLine("show");
             string showResult = TargetPort.ReadTo("Rx Boosted                  : ");
-            string rxBoostResult = TargetPort.ReadExisting();
+            string rxBoostResult = TargetPort.ReadTo("\r\n") + TargetPort.ReadExisting();
             string[] lines = showResult.Split(separator, StringSplitOptions.None);
 
             if (WroteModuleParameter.Count != 0)
