@@ -2038,6 +2038,17 @@ namespace ES920LRx_SettingTool.Forms
             catch (Exception ex)
             {
                 Log.FatalErrorMessage(ex);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    // 次モジュールのポートを開けなかった場合は、中断として再開可能にする
+                    restartMode = true;
+                    EnableUserOperation();
+                    if ((msgNextWaitModuleForm != null) && msgNextWaitModuleForm.Visible)
+                    {
+                        msgNextWaitModuleForm.Hide();
+                        msgNextWaitModuleForm.Dispose();
+                    }
+                });
             }
         }
 

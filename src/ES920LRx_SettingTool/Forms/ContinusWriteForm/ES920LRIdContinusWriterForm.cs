@@ -2036,6 +2036,16 @@ namespace ES920LRx_SettingTool.Forms
             catch (Exception ex)
             {
                 Log.FatalErrorMessage(this, ex);
+                this.Invoke(new Action(() =>
+                   {   // 次モジュールのポートを開けなかった場合は、中断として再開可能にする
+                       base.restartMode = true;
+                       base.EnableUserOperation();
+                       if (this.msgNextWaitModuleForm != null && this.msgNextWaitModuleForm.Visible == true)
+                       {
+                           this.msgNextWaitModuleForm.Hide();
+                           this.msgNextWaitModuleForm.Dispose();
+                       }
+                   }));
             }
         }
 
