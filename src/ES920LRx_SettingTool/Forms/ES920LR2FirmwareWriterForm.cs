@@ -124,6 +124,10 @@ namespace ES920LRx_SettingTool.Forms
                     {
                         // 開けない時は何もしない
                     }
+                    catch (System.IO.IOException)
+                    {
+                        // 開けない時は何もしない
+                    }
                 }
 
                 // 保存された.hexファイルの場所から、なければ初期位置を表示する

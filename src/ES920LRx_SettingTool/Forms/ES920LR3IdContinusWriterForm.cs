@@ -158,6 +158,10 @@ namespace ES920LRx_SettingTool.Forms
                     {
                         // 取得できない場合は何もしない
                     }
+                    catch (System.IO.IOException)
+                    {
+                        // 開けない場合も何もしない
+                    }
                 }
 
                 // 前回終了時のファイルパス読み込み
@@ -350,6 +354,10 @@ namespace ES920LRx_SettingTool.Forms
                     }
                  }
                 catch (UnauthorizedAccessException)
+                {
+                    this.comboBox_comPort.Items.Remove(portName);
+                }
+                catch (System.IO.IOException)
                 {
                     this.comboBox_comPort.Items.Remove(portName);
                 }

@@ -1412,6 +1412,11 @@ namespace ES920LRx_SettingTool.Forms
                     //アクセスが拒否されました。 --> UnauthorizedAccessException: 
                     //ポートは既に開いているか、システムで処理中に発生したエラー。
                 }
+                catch (System.IO.IOException)
+                {
+                    //開けないポートも一覧から削除する
+                    targetComboBox.Items.Remove(port);
+                }
 
             }
         }

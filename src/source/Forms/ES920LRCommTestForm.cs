@@ -1316,6 +1316,10 @@ namespace ES920LRx_SettingTool.Forms
                     //Add()したのに使用できなかった場合はリストから消す
                     targetComboBox.Items.Remove(port);
                 }
+                catch (System.IO.IOException) {
+                    //開けないポートの場合もリストから消す
+                    targetComboBox.Items.Remove(port);
+                }
             }
         }
 

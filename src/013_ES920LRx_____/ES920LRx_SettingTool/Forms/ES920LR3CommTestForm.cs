@@ -1419,6 +1419,10 @@ namespace ES920LRx_SettingTool.Forms
                 {
                     targetComboBox.Items.Remove(port);
                 }
+                catch (System.IO.IOException)
+                {
+                    targetComboBox.Items.Remove(port);
+                }
             }
         }
 

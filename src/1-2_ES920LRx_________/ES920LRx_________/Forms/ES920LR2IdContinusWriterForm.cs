@@ -81,6 +81,7 @@ namespace ES920LRx_SettingTool.Forms
                         this.comboBox_comPort.Items.Add(this.TargetPort.PortName);
                         this.comboBox_comPort.SelectedIndex = 0;
                     } catch (UnauthorizedAccessException) {
+                    } catch (IOException) {
                     }
                 }
 
@@ -214,6 +215,8 @@ namespace ES920LRx_SettingTool.Forms
                         }
                     }
                 } catch (UnauthorizedAccessException) {
+                    this.comboBox_comPort.Items.Remove(port);
+                } catch (IOException) {
                     this.comboBox_comPort.Items.Remove(port);
                 }
             }

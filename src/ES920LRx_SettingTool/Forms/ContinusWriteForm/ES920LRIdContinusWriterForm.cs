@@ -302,6 +302,11 @@ namespace ES920LRx_SettingTool.Forms
                     // アクセスが不正とされる場合は、USBのポートを使えない状態にする
                     this.comboBox_comPort.Items.Remove(port);
                 }
+                catch (System.IO.IOException)
+                {
+                    // 開けないポートの場合も、USBのポートを使えない状態にする
+                    this.comboBox_comPort.Items.Remove(port);
+                }
             }
         }
 

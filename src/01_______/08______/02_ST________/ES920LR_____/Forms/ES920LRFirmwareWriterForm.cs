@@ -62,6 +62,7 @@ namespace ES920LRx_SettingTool.Forms
                         this.comboBox_comPort.SelectedIndex = 0;
                     }
                     catch (UnauthorizedAccessException) { }
+                    catch (IOException) { }
                 }
 
                 string BinPath = Properties.Settings.Default.ES920LRSrecPath;
