@@ -2010,7 +2010,16 @@ namespace ES920LRx_SettingTool.Forms
         private void CommTestReceiverDataReceive(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort_ES920LR2 receiverPortSerialDevice = (SerialPort_ES920LR2)sender;
-            String data = receiverPortSerialDevice.ReadLine();
+            String data;
+            try
+            {
+                data = receiverPortSerialDevice.ReadLine();
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
 
             Log.Write(Log.LogLevel.DEBUG, string.Format("受信側データ:{0}", data));
 

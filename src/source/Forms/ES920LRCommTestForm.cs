@@ -1788,7 +1788,14 @@ namespace ES920LRx_SettingTool.Forms
         private void CommTestSenderDataReceive(object sender, System.IO.Ports.SerialDataReceivedEventArgs e) {
 
             SerialPort_ES920LR sPort = (SerialPort_ES920LR)sender;
-            string data = sPort.ReadLine();
+            string data;
+            try {
+                data = sPort.ReadLine();
+            }
+            catch (Exception ex) {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
 
             this.BeginInvoke((Action)(() => ParseSenderReceiveData(data)));
 
@@ -1799,7 +1806,14 @@ namespace ES920LRx_SettingTool.Forms
         /// </summary>
         private void CommTestReceiverDataReceive(object sender, System.IO.Ports.SerialDataReceivedEventArgs e) {
             SerialPort_ES920LR sPort = (SerialPort_ES920LR)sender;
-            string data = sPort.ReadLine();
+            string data;
+            try {
+                data = sPort.ReadLine();
+            }
+            catch (Exception ex) {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
 
             this.BeginInvoke((Action)(() => ParseReciverReceiveData(data)));
         }

@@ -1884,7 +1884,16 @@ namespace ES920LRx_SettingTool.Forms
         {
             SerialPort_ES920LR3 port = (SerialPort_ES920LR3)sender;
 
-            string data = port.ReadLine();
+            string data;
+            try
+            {
+                data = port.ReadLine();
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
             Log.Write(Log.LogLevel.DEBUG, string.Format("送信側データ:{0}", data));
             this.BeginInvoke((Action)(() =>
             {
@@ -1901,7 +1910,16 @@ namespace ES920LRx_SettingTool.Forms
         {
             SerialPort_ES920LR3 port = (SerialPort_ES920LR3)sender;
 
-            string data = port.ReadLine();
+            string data;
+            try
+            {
+                data = port.ReadLine();
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.LogLevel.WARN, ex.Message);
+                return;
+            }
             Log.Write(Log.LogLevel.DEBUG, string.Format("受信側データ:{0}", data));
             this.BeginInvoke((Action)(() =>
             {
