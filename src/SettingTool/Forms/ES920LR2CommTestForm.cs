@@ -1114,7 +1114,18 @@ namespace ES920LRx_SettingTool.Forms
                     }
 
                     //ch
+                    numericUpDown_ch.Maximum = 38;
                     numericUpDown_ch.Value = ModuleParameters.Channel;
+
+                    //帯域幅・データレートに応じたチャンネル制限
+                    if (radioButton_FSK.Checked)
+                    {
+                        comboBox_dataRate_SelectionChangeCommitted(comboBox_dataRate, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        comboBox_bw_SelectionChangeCommitted(comboBox_bw, EventArgs.Empty);
+                    }
 
 
                     if (ModuleParameters.Ack.Equals("ON"))

@@ -1171,7 +1171,18 @@ namespace ES920LRx_SettingTool.Forms
                         changeLabelChFrequency(this.numericUpDown_ch.Value);
                     }
 
+                    this.numericUpDown_ch.Maximum = 38;
                     this.numericUpDown_ch.Value = this.ModuleParameters.Channel;
+
+                    // 帯域幅・データレートに応じたチャンネル制限
+                    if (radioButton_FSK.Checked)
+                    {
+                        comboBox_dataRate_SelectionChangeCommitted(comboBox_dataRate, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        comboBox_bw_SelectionChangeCommitted(comboBox_bw, EventArgs.Empty);
+                    }
 
                     if (this.ModuleParameters.Ack.Equals("ON"))
                     {
