@@ -415,7 +415,17 @@ namespace ES920LRx_SettingTool.Forms {
                 this.comboBox_sf.SelectedItem = newParam.SpreadingFactor;
 
                 // チャネル
+                this.numericUpDown_ch.Maximum = 38;
                 this.numericUpDown_ch.Value = newParam.Channel;
+                // 帯域幅・データレートに応じたチャンネル制限
+                if (newParam.Protocol.Equals("FSK"))
+                {
+                    comboBox_dataRate_SelectionChangeCommitted(this.comboBox_dataRate, EventArgs.Empty);
+                }
+                else
+                {
+                    comboBox_bw_SelectionChangeCommitted(this.comboBox_bw, EventArgs.Empty);
+                }
 
                 // 選択しているプロトコルでパラメータ表示設定
                 if (newParam.Protocol.Equals("PrivateLoRa"))

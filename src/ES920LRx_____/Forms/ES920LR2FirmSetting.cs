@@ -428,7 +428,17 @@ namespace ES920LRx_SettingTool.Forms
                 // 共通
                 comboBox_bw.SelectedItem = newParam.BandWidth;
                 comboBox_sf.SelectedItem = newParam.SpreadingFactor;
+                numericUpDown_ch.Maximum = 38;
                 numericUpDown_ch.Value = newParam.Channel;
+                // 帯域幅・データレートに応じたチャンネル制限
+                if (newParam.Protocol.Equals("FSK"))
+                {
+                    comboBox_dataRate_SelectionChangeCommitted(comboBox_dataRate, EventArgs.Empty);
+                }
+                else
+                {
+                    comboBox_bw_SelectionChangeCommitted(comboBox_bw, EventArgs.Empty);
+                }
 
                 if (newParam.Protocol.Equals("PrivateLoRa"))
                 {

@@ -237,7 +237,10 @@ namespace ES920LRx_SettingTool.Forms
                 comboBox_bw.SelectedItem = newParam.BandWidth;
                 comboBox_sf.SelectedItem = newParam.SpreadingFactor;
                 SelectDatarate();
+                numericUpDown_ch.Maximum = 15;
                 numericUpDown_ch.Value = newParam.Channel;
+                //帯域幅に応じたチャンネル制限
+                comboBox_bw_SelectionChangeCommitted(comboBox_bw, EventArgs.Empty);
                 idTextBox_panId.Text = newParam.PanId;
                 idTextBox_ownId.Text = newParam.OwnId;
                 idTextBox_dstId.Text = newParam.DstId;
