@@ -152,6 +152,46 @@ namespace ES920LRx_SettingTool.Tests
             }
         }
 
+        // 前回の続きが残る画面を開き、再開で「いいえ」(開始IDから)を選んでも、1台で終わらずに終了IDまで書く
+        [Fact]
+        public void ReopenedRunRestartedFromTheStartIdGoesOnToTheEndId()
+        {
+            foreach (var series in new[] { Tuple.Create("LR", (Func<BaseModuleContinusWriterForm>)(() => new ES920LRIdContinusWriterForm())),
+                Tuple.Create("LR2", (Func<BaseModuleContinusWriterForm>)(() => new ES920LR2IdContinusWriterForm())),
+                Tuple.Create("LR3", (Func<BaseModuleContinusWriterForm>)(() => new ES920LR3IdContinusWriterForm())) })
+            {
+                ClearSettings(series.Item1, "");
+                Properties.Settings.Default["ES920" + series.Item1 + "FirstStartOwnId"] = "0001";
+                Properties.Settings.Default["ES920" + series.Item1 + "CurrentOwnId"] = "0001";
+                Properties.Settings.Default["ES920" + series.Item1 + "EndOwnId"] = "0003";
+                using (var modules = new ModuleStandIn())
+                {
+                    var ports = new List<string> { modules.Plug(series.Item1) };
+                    var form = Open(series.Item2);
+                    try
+                    {
+                        SelectPort(form, ports[0]);
+                        Ui.Click(form, "radioButton_writeIdOnly");
+                        Ui.Click(form, "button_restart");
+                        Form ask = Ui.WaitForm(f => f.Text == "書き込み再開");
+                        Ui.Invoke(() => ((Button)Ui.Field(ask, "button_second")).PerformClick());
+                        ports.Add(NextModule(modules, series.Item1));
+                        Assert.Equal("全台書き込みが完了しました。", Ui.Dialog("全台書き込み完了", 30000));
+                    }
+                    catch (Exception e)
+                    {
+                        throw new Exception(series.Item1 + ": " + e.Message + "\nlog:\n" + Status(form), e);
+                    }
+                    finally
+                    {
+                        Ui.Close(form);
+                    }
+                    Assert.Equal("0002", Show(modules, series.Item1, ports[0])["Own Node ID"]);
+                    Assert.Equal("0003", Show(modules, series.Item1, ports[1])["Own Node ID"]);
+                }
+            }
+        }
+
         // ID+ファーム書き込み(LR): hc08sprg がリセットを待つ間にモジュールをリセットすると、ファームの後にIDが書かれる
         [Fact]
         public void LrFirmwareModeWritesFirmwareThenIdToEachModule()
