@@ -14,7 +14,7 @@ namespace ES920LRx_SettingTool.Tests
     {
         private static readonly string Dir = Path.Combine(Path.GetTempPath(), "es920_param_test_" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
-        // 新規ファイル作成で開き、値を変えて保存し、既存ファイル編集で開き直すと同じ値が出る。他シリーズのファイルは読まない
+        // 新規ファイル作成で開き、値を変えて保存し、既存ファイル編集で開き直すと同じ値が出る(送信データの , と " も)。他シリーズのファイルは読まない
         [Fact]
         public void Es920lrEditorSavesANewFileAndOpensItAgainForEditing()
         {
@@ -50,6 +50,7 @@ namespace ES920LRx_SettingTool.Tests
                     ((NumericUpDown)Ui.Field(editor, "numericUpDown_ch")).Value = 5;
                     ((TextBox)Ui.Field(editor, "idTextBox_panId")).Text = "1234";
                     ((TextBox)Ui.Field(editor, "idTextBox_ownId")).Text = "00AB";
+                    ((TextBox)Ui.Field(editor, "textBox_sendData")).Text = "A,\"B\"";
                 });
                 Assert.Equal(frequency, Text(editor, "label_chRange"));
                 // KEY生成は詳細パネルにある
@@ -75,6 +76,7 @@ namespace ES920LRx_SettingTool.Tests
                 Assert.Equal("1234", Text(editor, "idTextBox_panId"));
                 Assert.Equal("00AB", Text(editor, "idTextBox_ownId"));
                 Assert.Equal(key, Text(editor, "aesKeyTextBox"));
+                Assert.Equal("A,\"B\"", Text(editor, "textBox_sendData"));
                 Assert.False(Ui.Invoke(() => ((Button)Ui.Field(editor, "button_saveToFile")).Enabled));
 
                 // 別ファイルから読出: 他シリーズのファイルはエラーになり、値はそのまま
