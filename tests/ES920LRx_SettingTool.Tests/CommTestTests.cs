@@ -241,6 +241,14 @@ namespace ES920LRx_SettingTool.Tests
                         Field<NumericUpDown>(form, "numericUpDown_ch").Value, Field<NumericUpDown>(form, "numericUpDown_ch").Maximum,
                         Field<Label>(form, "label_chRange").Text, Field<ComboBox>(form, "comboBox_dataRate").Text
                     }));
+                    // パラメータファイル(LoRa 125kHz)を読むと、制限は外れてファイルのチャンネルになる
+                    string[] cells = (c.Item1 == "LR" ? ParameterEditorTests.Line1 : c.Item1 == "LR2" ? ParameterEditorTests.Line2 : ParameterEditorTests.Line3).Split(',');
+                    cells[c.Item1 == "LR" ? 4 : 6] = c.Item3.ToString();
+                    string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ct_" + System.Diagnostics.Process.GetCurrentProcess().Id + "_" + c.Item1 + ".csv");
+                    System.IO.File.WriteAllText(file, "header\r\n" + string.Join(",", cells), System.Text.Encoding.GetEncoding("Shift_JIS"));
+                    Ui.Click(form, "button_param");
+                    ParameterEditorTests.FileDialog(file);
+                    Ui.WaitForm(f => f == form && Field<NumericUpDown>(form, "numericUpDown_ch").Value == c.Item3);
                 }
                 finally
                 {

@@ -179,9 +179,9 @@ namespace ES920LRx_SettingTool.Tests
 
         // --- Es920lr*Param.ImportCsv の値チェック ---
 
-        private const string Line1 = "ES920LR,EndDevice(子機),125kHz,7,1,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,13,ASCII,0,,00000000000000000000000000000000";
-        private const string Line2 = "ES920LR2,PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
-        private const string Line3 = "ES920LR3" + "," + "PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string Line1 = "ES920LR,EndDevice(子機),125kHz,7,1,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string Line2 = "ES920LR2,PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string Line3 = "ES920LR3" + "," + "PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
 
         private static int checkCount;
 
@@ -304,7 +304,7 @@ namespace ES920LRx_SettingTool.Tests
         }
 
         /// <summary>Fills in the open/save file dialog (a form under Mono) and confirms it.</summary>
-        private static void FileDialog(string path)
+        internal static void FileDialog(string path)
         {
             Form dialog = Ui.WaitForm(f => f.GetType().FullName.StartsWith("System.Windows.Forms.") && f.GetType() != typeof(Form) && !(f is Forms.CustomOperationMessageForm));
             Ui.Invoke(() =>
