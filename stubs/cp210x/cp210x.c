@@ -1,6 +1,6 @@
 /* cp210x: native stand-in for Silicon Labs CP210xManufacturing.dll and CP210xRuntime.dll
  * (vendor Windows DLLs, not available here). It exports the entry points of
- * src/ES920LRs_SettingTool/CP210x/CP210x.cs that the program calls, and answers honestly that no CP210x device is
+ * src/CP210x/CP210x.cs that the program calls, and answers honestly that no CP210x device is
  * attached: GetNumDevices reports 0 (success), Open reports CP210x_DEVICE_NOT_FOUND, and every
  * call on a handle reports CP210x_INVALID_HANDLE (so LR3 modules are reset by the user instead).
  * Build (same source for both libraries; Mono maps "X.dll" to libX.so in the exe's directory):
