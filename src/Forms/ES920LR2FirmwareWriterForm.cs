@@ -766,7 +766,7 @@ namespace ES920LRx_SettingTool.Forms
                     infoForm.ButtonText = "OK";
                     infoForm.ShowDialog(this);
                 }
-                progressBar_firmWriting.Value = 0;
+                progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
             }
         }
 

@@ -132,7 +132,7 @@ namespace ES920LRx_SettingTool.Forms
                   this.decimalIdTextBox_endId.ReadOnly = false;
                   this.idTextBox_startId.ReadOnly = false;
                   this.idTextBox_endId.ReadOnly = false;
-                  this.progressBar_continusWriting.Value = 0;
+                  this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                   this.label_lastWriteId.Visible = false;
                   this.restartMode = false;
                 }
@@ -618,7 +618,7 @@ namespace ES920LRx_SettingTool.Forms
 
             //ID書き込み進捗状態
             this.label_lastWriteId.Visible = false;
-            this.progressBar_continusWriting.Value = 0;
+            this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
             //処理結果欄
             this.textBox_status.Clear();
             //書き込みID情報リセット
@@ -945,7 +945,7 @@ namespace ES920LRx_SettingTool.Forms
             if (end != first) {
               this.progressBar_continusWriting.Value = (current - first + 1) * 100 / (end - first + 1);
             } else {
-              this.progressBar_continusWriting.Value = 0;
+              this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
             }
           }catch(Exception  ex) {
             Log.FatalErrorMessage(this ,ex);
@@ -1125,7 +1125,7 @@ namespace ES920LRx_SettingTool.Forms
                             this.firstStartOwnId = this.currentOwnId;
                         }
                         if (this.currentOwnId.Equals(this.firstStartOwnId)) {
-                          this.progressBar_continusWriting.Value = 0;
+                          this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                         }
                     executeWrite();
             } catch (Exception ex) {
@@ -1167,7 +1167,7 @@ namespace ES920LRx_SettingTool.Forms
                         //連続書き込み開始=>開始IDから
                         if (dialogRes == DialogResult.No) {
                             Log.Write(Log.LogLevel.INFO , string.Format("ID連続書き込み開始：開始IDから再開"));
-                            this.progressBar_continusWriting.Value = 0;
+                            this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                             //[処理結果]欄クリア
                             this.textBox_status.ResetText();
                             //書き込みID指定
@@ -1194,7 +1194,7 @@ namespace ES920LRx_SettingTool.Forms
                     this.firstStartOwnId = this.currentOwnId;
                 }
                 if (this.currentOwnId.Equals(this.firstStartOwnId)) {
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
                 executeWrite();
             } catch (Exception ex) {

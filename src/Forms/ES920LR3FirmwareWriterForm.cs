@@ -564,8 +564,8 @@ namespace ES920LRx_SettingTool.Forms
         {
             //バックグラウンド処理を実行
             backgroundWriterWorker.WorkerReportsProgress = true;
-            progressBarVal = 0;
-            progressBar_firmWriting.Value = 0;
+            progressBarVal = Constants.WRITER_INIT_ZERO;
+            progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
 
             // ファーム書き込みスレッド開始
             backgroundWriterWorker.RunWorkerAsync();
@@ -578,8 +578,8 @@ namespace ES920LRx_SettingTool.Forms
         {
             try
             {
-                progressBarVal = 0;
-                writeProgress = 0;
+                progressBarVal = Constants.WRITER_INIT_ZERO;
+                writeProgress = Constants.WRITER_INIT_ZERO;
                 ToolErrorFlag = false;
 
                 WriterProc = new System.Diagnostics.Process();
@@ -641,7 +641,7 @@ namespace ES920LRx_SettingTool.Forms
                     confirm.ButtonText = "OK";
                     confirm.ShowDialog(this);
                 }
-                progressBar_firmWriting.Value = 0;
+                progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
             }
         }
         /// <summary>
@@ -665,7 +665,7 @@ namespace ES920LRx_SettingTool.Forms
                 else if(false == firmwareWriteFinished)
                 {
                     // キャンセルしてないのにファーム書き込みしないで処理完了しているとき、ツール実行失敗
-                    if (!backgroungWriterWorkerCancel && 0 == writeProgress)
+                    if (!backgroungWriterWorkerCancel && Constants.WRITER_INIT_ZERO == writeProgress)
                     {
                         using (CustomOperationMessageForm confirm = new CustomOperationMessageForm())
                         {
@@ -676,7 +676,7 @@ namespace ES920LRx_SettingTool.Forms
                             confirm.ShowDialog(this);
                         }
                     }
-                    progressBar_firmWriting.Value = 0;
+                    progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
 
                 // 操作可能状態

@@ -234,7 +234,7 @@ namespace ES920LRx_SettingTool.Forms
                     this.decimalIdTextBox_endId.ReadOnly = false;
                     this.idTextBox_startId.ReadOnly = false;
                     this.idTextBox_endId.ReadOnly = false;
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                     this.label_lastWriteId.Visible = false;
                     restartMode = false;
                 }
@@ -968,7 +968,7 @@ namespace ES920LRx_SettingTool.Forms
                 Properties.Settings.Default.ES920LR3FirstStartOwnId = firstStartOwnId;
 
                 this.label_lastWriteId.Visible = false;
-                this.progressBar_continusWriting.Value = 0;
+                this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 this.textBox_status.Clear();
 
                 this.decimalIdTextBox_startId.ReadOnly = false;
@@ -1357,7 +1357,7 @@ namespace ES920LRx_SettingTool.Forms
                 }
                 else
                 {
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
             }
             catch (Exception ex)
@@ -1621,7 +1621,7 @@ namespace ES920LRx_SettingTool.Forms
                 // 初回書き込みIDから開始する場合はプログレスバーをリセット
                 if (currentOwnId.Equals(firstStartOwnId))
                 {
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
 
                 // 設定書込み or ファーム書き込み の選択有無を判断して、開始指示
@@ -1684,7 +1684,7 @@ namespace ES920LRx_SettingTool.Forms
                     else if (result == DialogResult.No)
                     {
                         Log.Write(Log.LogLevel.INFO, string.Format("ID連続書き込み開始：開始IDから再開"));
-                        this.progressBar_continusWriting.Value = 0;
+                        this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                         this.textBox_status.ResetText();
 
                         // 開始IDから書き込む
@@ -1725,7 +1725,7 @@ namespace ES920LRx_SettingTool.Forms
                 // 書き込み開始IDと初回書き込み開始IDが一致したら、プログレスバーリセット
                 if (currentOwnId.Equals(firstStartOwnId))
                 {
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
 
                 // 設定書込み or ファーム書き込み の選択有無を判断して、開始指示

@@ -305,8 +305,8 @@ namespace ES920LRx_SettingTool.Forms
         private void ExecuteBackGroundWriter()
         {
             backgroundWriterWorker.WorkerReportsProgress = true;
-            progressBarVal = 0;
-            this.progressBar_firmWriting.Value = 0;
+            progressBarVal = Constants.WRITER_INIT_ZERO;
+            this.progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
             this.backgroundWriterWorker.RunWorkerAsync();
         }
 
@@ -696,7 +696,7 @@ namespace ES920LRx_SettingTool.Forms
                     f.ButtonText = "OK";
                     f.ShowDialog(this);
                 }
-                this.progressBar_firmWriting.Value = 0;
+                this.progressBar_firmWriting.Value = Constants.PROGRESS_BAR_ZERO;
             }
         }
 

@@ -189,7 +189,7 @@ namespace ES920LRx_SettingTool.Forms
                     this.decimalIdTextBox_endId.ReadOnly = false;
                     this.idTextBox_startId.ReadOnly = false;
                     this.idTextBox_endId.ReadOnly = false;
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                     this.label_lastWriteId.Visible = false;
                     base.restartMode = false;
                 }
@@ -955,7 +955,7 @@ namespace ES920LRx_SettingTool.Forms
                 Properties.Settings.Default.ES920LREndOwnId = this.endOwnId;
                 Properties.Settings.Default.ES920LRFirstStartOwnId = this.firstStartOwnId;
                 this.label_lastWriteId.Visible = false;
-                this.progressBar_continusWriting.Value = 0;
+                this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 this.textBox_status.Clear();
 
                 // テキストボックスをアクティブ化する
@@ -1311,7 +1311,7 @@ namespace ES920LRx_SettingTool.Forms
                 }
                 else
                 {
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
             }
             catch (Exception ex)
@@ -1433,7 +1433,7 @@ namespace ES920LRx_SettingTool.Forms
                 // 指定された開始IDが前回書き込みで利用したIDが同じか、初回実行かを判断する。
                 if (this.currentOwnId.Equals(this.firstStartOwnId))
                 {   // 開始IDが初回開始IDと同じであればプログレスバーを初期化する
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
 
                 executeWrite();
@@ -1625,7 +1625,7 @@ namespace ES920LRx_SettingTool.Forms
                 // 指定された開始IDが前回書き込みで利用したIDが同じか、初回実行かを判断する。
                 if (this.currentOwnId.Equals(this.firstStartOwnId))
                 {   // 開始IDが初回開始IDと同じであればプログレスバーを初期化する
-                    this.progressBar_continusWriting.Value = 0;
+                    this.progressBar_continusWriting.Value = Constants.PROGRESS_BAR_ZERO;
                 }
 
                 executeWrite();
