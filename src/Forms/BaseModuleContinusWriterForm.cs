@@ -65,9 +65,7 @@ namespace ES920LRx_SettingTool.Forms
             button_comCheck.Enabled = true;
             this.panel_radioModeSelecter.Enabled = true;
 
-            int mode = this.GetContinusMode();
-
-            this.SetContinusMode(mode);
+            this.SetContinusMode(this.GetContinusMode());
             if (this.restartMode)
             {
                 button_start.Enabled = false;

@@ -610,7 +610,7 @@ namespace ES920LRx_SettingTool.Forms
                 Es920lr2Param curParam = new Es920lr2Param();
 
                 // プロトコル種別
-                curParam.Protocol = comboBox_protocol.Text.ToString();
+                curParam.Protocol = comboBox_protocol.Text;
 
                 // ノードID, ネットワークID
                 curParam.Node = comboBox_node.SelectedItem.ToString();
@@ -679,29 +679,29 @@ namespace ES920LRx_SettingTool.Forms
                 // MCU Low Power Mode
                 if (radioButton_mcuLpModeStop.Checked)
                 {
-                    curParam.McuLowPowMode = radioButton_mcuLpModeStop.Text.ToString();
+                    curParam.McuLowPowMode = radioButton_mcuLpModeStop.Text;
                 }
                 else if (radioButton_mcuLpModeStopKeepUartClkOn.Checked)
                 {
-                    curParam.McuLowPowMode = radioButton_mcuLpModeStopKeepUartClkOn.Text.ToString();
+                    curParam.McuLowPowMode = radioButton_mcuLpModeStopKeepUartClkOn.Text;
                 }
                 else
                 {
-                    curParam.McuLowPowMode = radioButton_mcuLpModeSleep.Text.ToString();
+                    curParam.McuLowPowMode = radioButton_mcuLpModeSleep.Text;
                 }
 
                 // RF Low Power Mode
                 if (radioButton_rfLpModeColdStart.Checked)
                 {
-                    curParam.RfLowPowMode = radioButton_rfLpModeColdStart.Text.ToString();
+                    curParam.RfLowPowMode = radioButton_rfLpModeColdStart.Text;
                 }
                 else if (radioButton_rfLpModeSleepWarmStart.Checked)
                 {
-                    curParam.RfLowPowMode = radioButton_rfLpModeSleepWarmStart.Text.ToString();
+                    curParam.RfLowPowMode = radioButton_rfLpModeSleepWarmStart.Text;
                 }
                 else
                 {
-                    curParam.RfLowPowMode = radioButton_rfLpModeActive.Text.ToString();
+                    curParam.RfLowPowMode = radioButton_rfLpModeActive.Text;
                 }
 
                 // Rx Boost

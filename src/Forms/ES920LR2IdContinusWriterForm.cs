@@ -1260,7 +1260,7 @@ namespace ES920LRx_SettingTool.Forms
         this.textBox_status.Text = status + this.textBox_status.Text;
         int intCurrentId = Convert.ToInt32(currentOwnId,16);
         int firstId = Convert.ToInt32(this.firstStartOwnId,16);
-        if (((decimal)this.decimalEndId) != firstId) {
+        if (this.decimalEndId != firstId) {
             UpdateProgressBarValue(this.firstStartOwnId,this.currentOwnId,this.endOwnId);
         } else {
             this.progressBar_continusWriting.Value = 100;
@@ -2402,32 +2402,32 @@ namespace ES920LRx_SettingTool.Forms
 					chkParam = "Transfer Mode";
 					if (!this.ModuleParameters.Transmode.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-              chkParam, this.ModuleParameters.Transmode.ToString(),WroteModuleParameter["Transfer Mode"]));
+              chkParam, this.ModuleParameters.Transmode,WroteModuleParameter["Transfer Mode"]));
 							return chkParam;
 					}
 					chkParam = "Receive Node ID information";
 					if (!this.ModuleParameters.RcvId.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-              chkParam, this.ModuleParameters.RcvId.ToString(),WroteModuleParameter["Receive Node ID information"]));
+              chkParam, this.ModuleParameters.RcvId,WroteModuleParameter["Receive Node ID information"]));
 							return chkParam;
 					}
 					chkParam = "RSSI information";
 					if (!this.ModuleParameters.RssiInf.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-              chkParam, this.ModuleParameters.RssiInf.ToString(),WroteModuleParameter["RSSI information"]));
+              chkParam, this.ModuleParameters.RssiInf,WroteModuleParameter["RSSI information"]));
 							return chkParam;
 					}
 					chkParam = "Config/Operation";
 					if (this.ModuleParameters.Operation.Equals("Configuration")) {
 						if (!WroteModuleParameter[chkParam].Equals("Configuration")) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-              chkParam, this.ModuleParameters.Operation.ToString(),WroteModuleParameter["Config/Operation"]));
+              chkParam, this.ModuleParameters.Operation,WroteModuleParameter["Config/Operation"]));
 							return chkParam;
 						}
 					} else { 
             if (!WroteModuleParameter[chkParam].Equals("Operation")) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-              chkParam, this.ModuleParameters.Operation.ToString(),WroteModuleParameter["Config/Operation"]));
+              chkParam, this.ModuleParameters.Operation,WroteModuleParameter["Config/Operation"]));
 							return chkParam;
             }
 					}
@@ -2489,7 +2489,7 @@ namespace ES920LRx_SettingTool.Forms
 					chkParam = "Format";
 					if (!this.ModuleParameters.Format.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-                    chkParam, this.ModuleParameters.Format.ToString() ,WroteModuleParameter["Format"]));
+                    chkParam, this.ModuleParameters.Format ,WroteModuleParameter["Format"]));
 							return chkParam;
 					}
 					chkParam = "Send Time";
@@ -2501,13 +2501,13 @@ namespace ES920LRx_SettingTool.Forms
 					chkParam = "Send Data";
 					if (!this.ModuleParameters.SendData.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-                    chkParam, this.ModuleParameters.SendData.ToString() ,WroteModuleParameter["Send Data"]));
+                    chkParam, this.ModuleParameters.SendData ,WroteModuleParameter["Send Data"]));
 							 return chkParam;
 					}
 					chkParam = "AES Key";
 					if (!this.ModuleParameters.AesKey.Equals(WroteModuleParameter[chkParam])) {
               Log.Write(Log.LogLevel.ERROR,string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}",
-                    chkParam, this.ModuleParameters.AesKey.ToString() ,WroteModuleParameter["AES Key"]));
+                    chkParam, this.ModuleParameters.AesKey ,WroteModuleParameter["AES Key"]));
 							return chkParam;
 					}
 					return null;

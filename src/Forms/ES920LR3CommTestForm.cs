@@ -2109,7 +2109,7 @@ namespace ES920LRx_SettingTool.Forms
                     baseSpacing = 0.4;
                 }
             }
-            label_chRange.Text = "(中心周波数:" + (baseFrequency + baseSpacing * (double)((double)channel - 1)).ToString("000.0") + "MHz)";
+            label_chRange.Text = "(中心周波数:" + (baseFrequency + baseSpacing * ((double)channel - 1)).ToString("000.0") + "MHz)";
         }
 
         private System.Timers.Timer CreateIntervalTimer()

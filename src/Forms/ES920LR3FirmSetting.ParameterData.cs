@@ -619,7 +619,7 @@ namespace ES920LRx_SettingTool.Forms {
                 Es920lr3Param param = new Es920lr3Param();
 
                 // プロトコル識別
-                param.Protocol = this.comboBox_protocol.Text.ToString();
+                param.Protocol = this.comboBox_protocol.Text;
                 // ノード設定
                 param.Node = this.comboBox_node.SelectedItem.ToString();
 
@@ -697,27 +697,27 @@ namespace ES920LRx_SettingTool.Forms {
                 // マイコン低消費電力モード
                 if (this.radioButton_mcuLpModeStop.Checked)
                 {
-                    param.McuLowPowMode = this.radioButton_mcuLpModeStop.Text.ToString();
+                    param.McuLowPowMode = this.radioButton_mcuLpModeStop.Text;
 
                 }
                 else
                 {
-                    param.McuLowPowMode = this.radioButton_mcuLpModeSleep.Text.ToString();
+                    param.McuLowPowMode = this.radioButton_mcuLpModeSleep.Text;
                 }
 
                 // RF IC低消費電力モード
                 if (this.radioButton_rfLpModeColdStart.Checked)
                 {
-                    param.RfLowPowMode = this.radioButton_rfLpModeColdStart.Text.ToString();
+                    param.RfLowPowMode = this.radioButton_rfLpModeColdStart.Text;
 
                 }
                 else if (this.radioButton_rfLpModeSleepWarmStart.Checked)
                 {
-                    param.RfLowPowMode = this.radioButton_rfLpModeSleepWarmStart.Text.ToString();
+                    param.RfLowPowMode = this.radioButton_rfLpModeSleepWarmStart.Text;
                 }
                 else
                 {
-                    param.RfLowPowMode = this.radioButton_rfLpModeActive.Text.ToString();
+                    param.RfLowPowMode = this.radioButton_rfLpModeActive.Text;
                 }
 
                 // RF送受信モード

@@ -3389,21 +3389,21 @@ namespace ES920LRx_SettingTool.Forms
             paramName = "Transfer Mode";
             if (!ModuleParameters.Transmode.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Transmode.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Transmode, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
             paramName = "Receive Node ID information";
             if (!ModuleParameters.RcvId.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.RcvId.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.RcvId, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
             paramName = "RSSI information";
             if (!ModuleParameters.RssiInf.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.RssiInf.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.RssiInf, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
@@ -3412,13 +3412,13 @@ namespace ES920LRx_SettingTool.Forms
             {
                 if (!WroteModuleParameter[paramName].Equals("Configuration"))
                 {
-                    Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Operation.ToString(), WroteModuleParameter[paramName]));
+                    Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Operation, WroteModuleParameter[paramName]));
                     return paramName;
                 }
             }
             else if (!WroteModuleParameter[paramName].Equals("Operation"))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Operation.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Operation, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
@@ -3482,7 +3482,7 @@ namespace ES920LRx_SettingTool.Forms
             paramName = "Format";
             if (!ModuleParameters.Format.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Format.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.Format, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
@@ -3496,14 +3496,14 @@ namespace ES920LRx_SettingTool.Forms
             paramName = "Send Data";
             if (!ModuleParameters.SendData.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.SendData.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.SendData, WroteModuleParameter[paramName]));
                 return paramName;
             }
 
             paramName = "AES Key";
             if (!ModuleParameters.AesKey.Equals(WroteModuleParameter[paramName]))
             {
-                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.AesKey.ToString(), WroteModuleParameter[paramName]));
+                Log.Write(Log.LogLevel.ERROR, string.Format(errorFormat, paramName, ModuleParameters.AesKey, WroteModuleParameter[paramName]));
                 return paramName;
             }
 

@@ -605,7 +605,7 @@ namespace ES920LRx_SettingTool.Forms
                 startFrequency = 920.8;
                 stepFrequency = 0.6;
             }
-            label_chRange.Text = "(中心周波数:" + (startFrequency + (stepFrequency * (Double)((Double)channel - 1))).ToString("000.0") + "MHz)";
+            label_chRange.Text = "(中心周波数:" + (startFrequency + (stepFrequency * ((Double)channel - 1))).ToString("000.0") + "MHz)";
         }
 
         private void numericUpDown_ch_ValueChanged(object sender, EventArgs e)

@@ -2582,7 +2582,7 @@ namespace ES920LRx_SettingTool.Forms
                     this.TargetPort.WriteLine("6");
                 }
                 this.TargetPort.ReadTo("  " + this.ModuleParameters.Baudrate.ToString() + " baud is selected.");
-                if ((decimal)this.TargetPort.BaudRate != this.ModuleParameters.Baudrate)
+                if (this.TargetPort.BaudRate != this.ModuleParameters.Baudrate)
                 {
                     this.TargetPort.DiscardInBuffer();
                     this.TargetPort.BaudRate = (int)(this.ModuleParameters.Baudrate);
@@ -2830,7 +2830,7 @@ namespace ES920LRx_SettingTool.Forms
                 this.TargetPort.ReadTo("OK");
 
 
-                if ((decimal)this.TargetPort.BaudRate != this.ModuleParameters.Baudrate)
+                if (this.TargetPort.BaudRate != this.ModuleParameters.Baudrate)
                 {
                     this.TargetPort.DiscardInBuffer();
                     this.TargetPort.BaudRate = (int)(this.ModuleParameters.Baudrate);
@@ -3039,21 +3039,21 @@ namespace ES920LRx_SettingTool.Forms
                 if (!this.ModuleParameters.Transmode.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                        this.ModuleParameters.Transmode.ToString(), this.WroteModuleParameter["Transfer Mode"]));
+                        this.ModuleParameters.Transmode, this.WroteModuleParameter["Transfer Mode"]));
                     return errorParam;
                 }
                 errorParam = "Receive Node ID information";
                 if (!this.ModuleParameters.RcvId.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                        this.ModuleParameters.RcvId.ToString(), this.WroteModuleParameter["Receive Node ID information"]));
+                        this.ModuleParameters.RcvId, this.WroteModuleParameter["Receive Node ID information"]));
                     return errorParam;
                 }
                 errorParam = "RSSI information";
                 if (!this.ModuleParameters.RssiInf.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                        this.ModuleParameters.RssiInf.ToString(), this.WroteModuleParameter["RSSI information"]));
+                        this.ModuleParameters.RssiInf, this.WroteModuleParameter["RSSI information"]));
                     return errorParam;
                 }
                 errorParam = "Config/Operation";
@@ -3062,7 +3062,7 @@ namespace ES920LRx_SettingTool.Forms
                     if (!this.WroteModuleParameter[errorParam].Equals("Configuration"))
                     {
                         Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                            this.ModuleParameters.Operation.ToString(), this.WroteModuleParameter["Config/Operation"]));
+                            this.ModuleParameters.Operation, this.WroteModuleParameter["Config/Operation"]));
                         return errorParam;
                     }
                 }
@@ -3071,7 +3071,7 @@ namespace ES920LRx_SettingTool.Forms
                     if (!this.WroteModuleParameter[errorParam].Equals("Operation"))
                     {
                         Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                            this.ModuleParameters.Operation.ToString(), this.WroteModuleParameter["Config/Operation"]));
+                            this.ModuleParameters.Operation, this.WroteModuleParameter["Config/Operation"]));
                         return errorParam;
                     }
                 }
@@ -3087,7 +3087,7 @@ namespace ES920LRx_SettingTool.Forms
                 if (!this.ModuleParameters.SleepMode.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                    this.ModuleParameters.SleepMode.ToString(), this.WroteModuleParameter["Sleep Mode"]));
+                    this.ModuleParameters.SleepMode, this.WroteModuleParameter["Sleep Mode"]));
                     return errorParam;
                 }
                 errorParam = "Sleep Time";
@@ -3108,7 +3108,7 @@ namespace ES920LRx_SettingTool.Forms
                 if (!this.ModuleParameters.Format.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                    this.ModuleParameters.Format.ToString(), this.WroteModuleParameter["Format"]));
+                    this.ModuleParameters.Format, this.WroteModuleParameter["Format"]));
                     return errorParam;
                 }
                 errorParam = "Send Time";
@@ -3122,7 +3122,7 @@ namespace ES920LRx_SettingTool.Forms
                 if (!this.ModuleParameters.SendData.Equals(this.WroteModuleParameter[errorParam]))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("パラメータ書き込みエラー[{0}] 書込：{1}, 読出：{2}", errorParam,
-                    this.ModuleParameters.SendData.ToString(), this.WroteModuleParameter["Send Data"]));
+                    this.ModuleParameters.SendData, this.WroteModuleParameter["Send Data"]));
                     return errorParam;
                 }
                 errorParam = "AES Key";

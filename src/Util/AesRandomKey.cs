@@ -18,9 +18,7 @@ namespace ES920LRx_SettingTool.Util
                 for (int i = 0; i < length; i++)
                 {
                     r.GetBytes(buffer);
-                    int rnd = buffer[0] % aesChars.Length;
-                    char c = aesChars[rnd];
-                    builder.Append(c);
+                    builder.Append(aesChars[buffer[0] % aesChars.Length]);
                 }
             }
             return builder.ToString();

@@ -25,7 +25,7 @@ namespace ES920LRx_SettingTool.Util
             {
                 ftdi.GetDeviceList(devicelist);     //接続されたデバイスリストの取得
 
-                for (var i = 0; i < (long)numDevices; i++)
+                for (var i = 0; i < numDevices; i++)
                 {
 
                     if (devicelist[i].Type == FTDI.FT_DEVICE.FT_DEVICE_232R)      //TypeがFT_DEVICE_232Rは、USB-UART変換
