@@ -67,31 +67,31 @@ namespace ES920LRx_SettingTool.CP210x
         /// デバイスに割り当てられているUSB製品名を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="snum">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータにポインタ。</param>
+        /// <param name="lpProduct">ASCII製品名文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpProductの長さを格納するパラメータにポインタ。</param>
         /// <param name="ConvertToASCII">trueに設定され、STRING_DESCRIPTOR値がUNICODEの場合、最上位バイトは返されない</param>
         [DllImport("CP210xManufacturing.dll", EntryPoint = "CP210x_GetDeviceProductString")]
-        private static extern int CP210x_GetDeviceProductString(IntPtr handle, IntPtr snum, ref byte bLength, bool ConvertToASCII = true);
+        private static extern int CP210x_GetDeviceProductString(IntPtr handle, IntPtr lpProduct, ref byte bLength, bool ConvertToASCII = true);
 
         /// <summary>
         /// デバイスに割り当てられているUSB製造元文字列を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="snum">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータにポインタ。</param>
+        /// <param name="lpManufacturer">ASCII製造元文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpManufacturerの長さを格納するパラメータにポインタ。</param>
         /// <param name="ConvertToASCII">trueに設定され、STRING_DESCRIPTOR値がUNICODEの場合、最上位バイトは返されない</param>
         [DllImport("CP210xManufacturing.dll", EntryPoint = "CP210x_GetDeviceManufacturerString")]
-        private static extern int CP210x_GetDeviceManufacturerString(IntPtr handle, IntPtr snum, ref byte bLength, bool ConvertToASCII = true);
+        private static extern int CP210x_GetDeviceManufacturerString(IntPtr handle, IntPtr lpManufacturer, ref byte bLength, bool ConvertToASCII = true);
 
         /// <summary>
         /// 自動生成フィールドを除くデバイスに割り当てられたUSB文字列を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="snum">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータにポインタ。</param>
+        /// <param name="lpGeneric">USB文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpGenericの長さを格納するパラメータにポインタ。</param>
         /// <param name="ConvertToASCII">trueに設定され、STRING_DESCRIPTOR値がUNICODEの場合、最上位バイトは返されない</param>
         [DllImport("CP210xManufacturing.dll", EntryPoint = "CP210x_GetGeneric")]
-        private static extern int CP210x_GetGeneric(IntPtr handle, IntPtr snum, ref byte bLength, bool ConvertToASCII = false);
+        private static extern int CP210x_GetGeneric(IntPtr handle, IntPtr lpGeneric, ref byte bLength, bool ConvertToASCII = false);
         #endregion
 
         #region 製造API
@@ -209,21 +209,21 @@ namespace ES920LRx_SettingTool.CP210x
         /// デバイスに割り当てられているUSB製品名を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="lpSerialNumber">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータへのポインタ。</param>
-        public static CP210x_STATUS GetDeviceProductString(IntPtr handle, char[] lpSerialNumber, ref byte bLength)
+        /// <param name="lpProduct">ASCII製品名文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpProductの長さを格納するパラメータへのポインタ。</param>
+        public static CP210x_STATUS GetDeviceProductString(IntPtr handle, char[] lpProduct, ref byte bLength)
         {
-            IntPtr snum = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
+            IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
 
             byte len = 0;
             bool ConvertToASCII = false;
-            int retVal = CP210x_GetDeviceProductString(handle, snum, ref len, ConvertToASCII);
+            int retVal = CP210x_GetDeviceProductString(handle, buffer, ref len, ConvertToASCII);
             if (retVal == 0)
             {
-                Marshal.Copy(snum, lpSerialNumber, 0, len);
+                Marshal.Copy(buffer, lpProduct, 0, len);
                 bLength = len;
             }
-            Marshal.FreeCoTaskMem(snum);
+            Marshal.FreeCoTaskMem(buffer);
 
             return (CP210x_STATUS)retVal;
         }
@@ -232,21 +232,21 @@ namespace ES920LRx_SettingTool.CP210x
         /// デバイスに割り当てられているUSB製造元の文字列を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="lpSerialNumber">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータへのポインタ。</param>
-        public static CP210x_STATUS GetDeviceManufacturerString(IntPtr handle, char[] lpSerialNumber, ref byte bLength)
+        /// <param name="lpManufacturer">ASCII製造元文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpManufacturerの長さを格納するパラメータへのポインタ。</param>
+        public static CP210x_STATUS GetDeviceManufacturerString(IntPtr handle, char[] lpManufacturer, ref byte bLength)
         {
-            IntPtr snum = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
+            IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
 
             byte len = 0;
             bool ConvertToASCII = false;
-            int retVal = CP210x_GetDeviceManufacturerString(handle, snum, ref len, ConvertToASCII);
+            int retVal = CP210x_GetDeviceManufacturerString(handle, buffer, ref len, ConvertToASCII);
             if (retVal == 0)
             {
-                Marshal.Copy(snum, lpSerialNumber, 0, len);
+                Marshal.Copy(buffer, lpManufacturer, 0, len);
                 bLength = len;
             }
-            Marshal.FreeCoTaskMem(snum);
+            Marshal.FreeCoTaskMem(buffer);
 
             return (CP210x_STATUS)retVal;
         }
@@ -255,20 +255,20 @@ namespace ES920LRx_SettingTool.CP210x
         /// 自動生成フィールドを除く、デバイスに割り当てられたUSB文字列を取得する。
         /// </summary>
         /// <param name="handle">デバイスへの有効なハンドル</param>
-        /// <param name="lpSerialNumber">ASCIIシリアル番号文字列用の出力バッファ(シリアル番号が存在する場合はnull)</param>
-        /// <param name="bLength">*lpSerialNumberの長さを格納するパラメータへのポインタ。</param>
-        public static CP210x_STATUS GetGeneric(IntPtr handle, char[] lpSerialNumber, ref byte bLength)
+        /// <param name="lpGeneric">USB文字列用の出力バッファ</param>
+        /// <param name="bLength">*lpGenericの長さを格納するパラメータへのポインタ。</param>
+        public static CP210x_STATUS GetGeneric(IntPtr handle, char[] lpGeneric, ref byte bLength)
         {
-            IntPtr snum = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
+            IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(char)) * 100);
 
             byte len = 0;
-            int retVal = CP210x_GetGeneric(handle, snum, ref len, true);
+            int retVal = CP210x_GetGeneric(handle, buffer, ref len, true);
             if (retVal == 0)
             {
-                Marshal.Copy(snum, lpSerialNumber, 0, len);
+                Marshal.Copy(buffer, lpGeneric, 0, len);
                 bLength = len;
             }
-            Marshal.FreeCoTaskMem(snum);
+            Marshal.FreeCoTaskMem(buffer);
 
             return (CP210x_STATUS)retVal;
         }
@@ -311,14 +311,14 @@ namespace ES920LRx_SettingTool.CP210x
         /// <param name="Pid"></param>
         /// <param name="SerialNum"></param>
         /// <returns></returns>
-        public static string GetPortNum(ushort Vid, ushort Pid, string SerialNum)
+        public static string GetPortName(ushort Vid, ushort Pid, string SerialNum)
         {
             //キー指定
             string keyname = @"SYSTEM\CurrentControlSet\Enum\USB\" + @"VID_" + Vid.ToString("X4") + @"&PID_" + Pid.ToString("X4") + @"\" + SerialNum + @"\Device Parameters\";
 
             Microsoft.Win32.RegistryKey rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyname);
 
-            //文字列配列でレジストリバリューが見つからない場合は「-1」を戻す
+            //文字列配列でレジストリバリューが見つからない場合はnullを戻す
             if (rkey != null && Array.IndexOf(rkey.GetValueNames(), "PortName") != -1)
             {
                 //値取得    
@@ -341,7 +341,7 @@ namespace ES920LRx_SettingTool.CP210x
         /// <summary>
         /// The handle in not valid
         /// </summary>
-        HANDLE,
+        INVALID_HANDLE,
         /// <summary>
         /// A supplied parameter is out of the range of valid values
         /// </summary>

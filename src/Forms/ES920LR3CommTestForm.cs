@@ -1445,41 +1445,41 @@ namespace ES920LRx_SettingTool.Forms
             PortIndex.Clear();
             int numOfDevices = 0;
             int bufferSize = 63;
-            byte value = 0;
+            byte partNumber = 0;
 
             // CP210Xデバイス数リストの取得
             CP210x.CP210x.GetNumDevices(ref numOfDevices);
 
             for (int idx = 0; idx < numOfDevices; idx++)
             {
-                IntPtr cp210x = IntPtr.Zero;
-                char[] productString = new char[bufferSize];
+                IntPtr handle = IntPtr.Zero;
+                char[] serialNumber = new char[bufferSize];
                 ushort vendorId = 0;
                 ushort productId = 0;
-                byte productStringLength = 0;
-                if (CP210x.CP210x.Open(idx, ref cp210x) == CP210x.CP210x_STATUS.SUCCESS)
+                byte serialNumberLength = 0;
+                if (CP210x.CP210x.Open(idx, ref handle) == CP210x.CP210x_STATUS.SUCCESS)
                 {
-                    if (CP210x.CP210x.GetDeviceVid(cp210x, ref vendorId) == CP210x.CP210x_STATUS.SUCCESS &&
-                        CP210x.CP210x.GetDevicePid(cp210x, ref productId) == CP210x.CP210x_STATUS.SUCCESS)
+                    if (CP210x.CP210x.GetDeviceVid(handle, ref vendorId) == CP210x.CP210x_STATUS.SUCCESS &&
+                        CP210x.CP210x.GetDevicePid(handle, ref productId) == CP210x.CP210x_STATUS.SUCCESS)
                     {
-                        CP210x.CP210x_STATUS serialStatus = CP210x.CP210x.GetDeviceSerialNumber(cp210x, productString, ref productStringLength);
-                        productString[productStringLength] = '\0';
+                        CP210x.CP210x_STATUS serialStatus = CP210x.CP210x.GetDeviceSerialNumber(handle, serialNumber, ref serialNumberLength);
+                        serialNumber[serialNumberLength] = '\0';
                         if (serialStatus == CP210x.CP210x_STATUS.SUCCESS
-                           && (CP210x.CP210x.GetPartNumber(cp210x, ref value) == CP210x.CP210x_STATUS.SUCCESS) && (value != 34))
+                           && (CP210x.CP210x.GetPartNumber(handle, ref partNumber) == CP210x.CP210x_STATUS.SUCCESS) && (partNumber != 34))
                         {
-                            CP210x.CP210x.Close(cp210x);
+                            CP210x.CP210x.Close(handle);
                             continue;
                         }
                     }
 
                     // 0xFFFFで終わってしまうため、文字が抜けてしまう。有効な長さまでをやり取りに変換する
-                    string productStr= new string(productString);
-                    string serialNo = productStr.Substring(0, productStringLength);
-                    string portName = CP210x.CP210x.GetPortNum(vendorId, productId, serialNo);
+                    string serialNumberText= new string(serialNumber);
+                    string serialNo = serialNumberText.Substring(0, serialNumberLength);
+                    string portName = CP210x.CP210x.GetPortName(vendorId, productId, serialNo);
 
                     PortIndex.Add(portName, idx);
 
-                    CP210x.CP210x.Close(cp210x);
+                    CP210x.CP210x.Close(handle);
                 }
             }        
          }
