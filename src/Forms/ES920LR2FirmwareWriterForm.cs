@@ -190,15 +190,15 @@ namespace ES920LRx_SettingTool.Forms
                     || (!(System.IO.Path.GetFileName(textBox_toolPath.Text).Equals(exeFileName))))
                 {
                     // 警告表示
-                    using (CustomOperationMessageForm javaWarningForm = new CustomOperationMessageForm())
+                    using (CustomOperationMessageForm toolMissingForm = new CustomOperationMessageForm())
                     {
-                        javaWarningForm.MessageIcon = SystemIcons.Exclamation;
-                        javaWarningForm.Title = @"書き込みツールが見つかりませんでした。";
-                        javaWarningForm.MessageText = "ファーム書き込みには、STマイクロエレクトロニクス社製の\r\n" +
+                        toolMissingForm.MessageIcon = SystemIcons.Exclamation;
+                        toolMissingForm.Title = @"書き込みツールが見つかりませんでした。";
+                        toolMissingForm.MessageText = "ファーム書き込みには、STマイクロエレクトロニクス社製の\r\n" +
                             "STM32CubeProgrammerが必要です。\r\n" +
                             "ES920LR2ソフトウェア開発環境手順書の「FlashROM書込み方法」に従ってインストールしてください。";
-                        javaWarningForm.ButtonText = "OK";
-                        javaWarningForm.ShowDialog(this);
+                        toolMissingForm.ButtonText = "OK";
+                        toolMissingForm.ShowDialog(this);
                     }
                 }
             }
@@ -229,18 +229,18 @@ namespace ES920LRx_SettingTool.Forms
                 if (backgroundWriterWorker.IsBusy)
                 {
                     // 書き込みツール実行中であることを確認する
-                    Process[] array = System.Diagnostics.Process.GetProcessesByName(exeFileName.Split('.')[0]);
-                    if (array.Length > 0)
+                    Process[] processes = System.Diagnostics.Process.GetProcessesByName(exeFileName.Split('.')[0]);
+                    if (processes.Length > 0)
                     {
                         DialogResult dresult = DialogResult.No;
-                        using (CustomOperationMessageTwoButtonsForm javaFinishForm = new CustomOperationMessageTwoButtonsForm())
+                        using (CustomOperationMessageTwoButtonsForm closeConfirmForm = new CustomOperationMessageTwoButtonsForm())
                         {
-                            javaFinishForm.MessageIcon = SystemIcons.Exclamation;
-                            javaFinishForm.Title = @"ファームウェア書き込み中";
-                            javaFinishForm.MessageText = "書き込み中です。終了しますか？";
-                            javaFinishForm.ButtonFirstText = "はい";
-                            javaFinishForm.ButtonSecondText = "いいえ";
-                            dresult = javaFinishForm.ShowDialog(this);
+                            closeConfirmForm.MessageIcon = SystemIcons.Exclamation;
+                            closeConfirmForm.Title = @"ファームウェア書き込み中";
+                            closeConfirmForm.MessageText = "書き込み中です。終了しますか？";
+                            closeConfirmForm.ButtonFirstText = "はい";
+                            closeConfirmForm.ButtonSecondText = "いいえ";
+                            dresult = closeConfirmForm.ShowDialog(this);
                         }
 
                         // YesならプログラムをKillする
@@ -250,7 +250,7 @@ namespace ES920LRx_SettingTool.Forms
                             backgroundWriterWorker.CancelAsync();
                             // バックグラウンドワーカーをキャンセルしたかどうかフラグを真にする。
                             backgroungWriterWorkerCancel = true;
-                            array[0].Kill();
+                            processes[0].Kill();
                         }
                         else
                         {
@@ -313,9 +313,9 @@ namespace ES920LRx_SettingTool.Forms
             }
             else
             {
-                string getExtension = System.IO.Path.GetExtension(FilePath);
-                string viaExtension = @".hex";
-                if (getExtension.Equals(viaExtension))
+                string extension = System.IO.Path.GetExtension(FilePath);
+                string hexExtension = @".hex";
+                if (extension.Equals(hexExtension))
                 {
                     IsBinaryFile = true;
                     this.textBox_firmwarePath.Text = FilePath;
@@ -517,18 +517,18 @@ namespace ES920LRx_SettingTool.Forms
 
                 // モジュールリセットとプルアップを外してBOOT0にショート有無を確認する
                 DialogResult dresult = DialogResult.OK;
-                using (CustomOperationMessageTwoButtonsForm javaStartForm = new CustomOperationMessageTwoButtonsForm())
+                using (CustomOperationMessageTwoButtonsForm startConfirmForm = new CustomOperationMessageTwoButtonsForm())
                 {
-                    javaStartForm.Title = @"ファームウェア書き込み開始";
+                    startConfirmForm.Title = @"ファームウェア書き込み開始";
 
-                    javaStartForm.MessageIcon = SystemIcons.Exclamation;
-                    javaStartForm.MessageText = "1.モジュールの3番ピン(BOOT0)をVCCとショートしてください。\r\n" +
+                    startConfirmForm.MessageIcon = SystemIcons.Exclamation;
+                    startConfirmForm.MessageText = "1.モジュールの3番ピン(BOOT0)をVCCとショートしてください。\r\n" +
                         "  (ES920EBをご使用の場合は、CN4の3番ピンと5番ピンをショート)\r\n" +
                         "2.モジュールをリセットしてください。\r\n" +
                         "3.[OK]を押下すると書き込みを開始します。";
-                    javaStartForm.ButtonFirstText = "OK";
-                    javaStartForm.ButtonSecondText = "キャンセル";
-                    dresult = javaStartForm.ShowDialog(this);
+                    startConfirmForm.ButtonFirstText = "OK";
+                    startConfirmForm.ButtonSecondText = "キャンセル";
+                    dresult = startConfirmForm.ShowDialog(this);
                 }
 
                 // キャンセルなら処理を止める
@@ -729,8 +729,8 @@ namespace ES920LRx_SettingTool.Forms
                 string filepath = "\"" + this.textBox_firmwarePath.Text + "\"";
 
                 // 書き込み処理 
-                string process = "-c port=" + TargetPort.PortName + " br=115200 P=EVEN -d " + filepath + " -v";
-                WriterProc.StartInfo.Arguments = process;
+                string arguments = "-c port=" + TargetPort.PortName + " br=115200 P=EVEN -d " + filepath + " -v";
+                WriterProc.StartInfo.Arguments = arguments;
                 WriterProc.Start();
                 WriterProc.BeginOutputReadLine();
                 WriterProc.BeginErrorReadLine();

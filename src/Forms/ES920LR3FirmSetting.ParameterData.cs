@@ -28,17 +28,17 @@ namespace ES920LRx_SettingTool.Forms {
                 Log.Write(Log.LogLevel.INFO, String.Format("モジュールからパラメータ読み出し"));
                 // 改行区切りで分割
                 string[] sepNewline = { "\r\n" };
-                string[] masterMemories = resultShow.Split(sepNewline, StringSplitOptions.None);
+                string[] lines = resultShow.Split(sepNewline, StringSplitOptions.None);
                 if (ModuleParameter.Count != 0)
                 {
                     ModuleParameter.Clear();
                 }
-                foreach (var mem in masterMemories)
+                foreach (var line in lines)
                 {
-                    if (!mem.Equals("") && mem.Contains(':'))
+                    if (!line.Equals("") && line.Contains(':'))
                     {
-                        string[] memParam = mem.Split(':');
-                        ModuleParameter.Add(memParam[0].Trim(), memParam[1].Trim());
+                        string[] keyValue = line.Split(':');
+                        ModuleParameter.Add(keyValue[0].Trim(), keyValue[1].Trim());
                     }
                 }
 

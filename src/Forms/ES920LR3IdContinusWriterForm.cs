@@ -896,9 +896,9 @@ namespace ES920LRx_SettingTool.Forms
                     TargetPort.Close();
                 }
 
-                string toolpath = "\"" + textBox_firmwarePath.Text + "\"";
+                string firmwarePath = "\"" + textBox_firmwarePath.Text + "\"";
                 // 実行コマンド引数
-                string commonArg = "-c port=" + TargetPort.PortName + " br=115200 P=EVEN -d " + toolpath + " -v";
+                string commonArg = "-c port=" + TargetPort.PortName + " br=115200 P=EVEN -d " + firmwarePath + " -v";
                 psInfo.Arguments = commonArg;
 
                 // プロセス起動
@@ -1599,9 +1599,9 @@ namespace ES920LRx_SettingTool.Forms
                 }
 
                 // 16進数のIDを数値に変換して開始IDと終了IDを比較
-                decimal g_startOwnId = Convert.ToInt32(currentOwnId, 16);
+                decimal startOwnId = Convert.ToInt32(currentOwnId, 16);
                 decimalEndId = Convert.ToInt32(endOwnId, 16);
-                if (g_startOwnId > decimalEndId)
+                if (startOwnId > decimalEndId)
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("ID指定エラー 開始ID{0}:終了ID{1}", currentOwnId, endOwnId));
                     using (CustomOperationMessageForm msg = new CustomOperationMessageForm())
@@ -1979,11 +1979,11 @@ namespace ES920LRx_SettingTool.Forms
                         break;
                     }
 
-                    string[] accept = listener.CheckIfAccepted();
+                    string[] newPorts = listener.CheckIfAccepted();
 
-                    if (accept != null && accept.Length == 1)
+                    if (newPorts != null && newPorts.Length == 1)
                     {
-                        if (TargetPort.PortName.Equals(accept[0]))
+                        if (TargetPort.PortName.Equals(newPorts[0]))
                         {
                             // 同じポート名で接続された場合はそのまま使用する
                             break;
@@ -2000,7 +2000,7 @@ namespace ES920LRx_SettingTool.Forms
                         {
                             try
                             {
-                                TargetPort = new SerialPort_ES920LR3(accept[0]);
+                                TargetPort = new SerialPort_ES920LR3(newPorts[0]);
                                 TargetPort.Open();
                                 break;
                             }

@@ -2192,23 +2192,23 @@ namespace ES920LRx_SettingTool.Forms
                 double baseFreqency = 0;
 
                 //周波数間隔(MHz)
-                double melastFreqencyFraquencyPoint = 0;
+                double frequencySpacing = 0;
 
                 if (this.comboBox_bw.SelectedItem.Equals("62.5kHz") || this.comboBox_bw.SelectedItem.Equals("125kHz")) {
                     baseFreqency = 920.6;
-                    melastFreqencyFraquencyPoint = 0.2;
+                    frequencySpacing = 0.2;
                 }
                 else if (this.comboBox_bw.SelectedItem.Equals("250kHz")) {
                     baseFreqency = 920.7;
-                    melastFreqencyFraquencyPoint = 0.4;
+                    frequencySpacing = 0.4;
                 }
                 else if (this.comboBox_bw.SelectedItem.Equals("500kHz")) {
                     baseFreqency = 920.8;
-                    melastFreqencyFraquencyPoint = 0.6;
+                    frequencySpacing = 0.6;
                 }
 
                 //表示
-                this.label_chRange.Text = "(中心周波数:" + (baseFreqency + (melastFreqencyFraquencyPoint * ((double)channel - 1))).ToString("000.0") + "MHz)";
+                this.label_chRange.Text = "(中心周波数:" + (baseFreqency + (frequencySpacing * ((double)channel - 1))).ToString("000.0") + "MHz)";
             }
             catch (Exception ex) {
                 Log.FatalErrorMessage(ex);

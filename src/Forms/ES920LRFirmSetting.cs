@@ -95,7 +95,7 @@ namespace ES920LRx_SettingTool.Forms
                 ((TextBox)this.numericUpDown_sleepTime.Controls[1]).MaxLength = 6;
 
                 //画面項目初期化
-                bool flag = false;
+                bool initialValues = false;
                 if(((ES920LRIdContinusWriterForm)Owner).ParameterFileOpenKind.Equals("Edit"))
                 {
                     //編集から呼び出された場合
@@ -119,7 +119,7 @@ namespace ES920LRx_SettingTool.Forms
                         //モジュール情報表示
                         label_versionTitle.Text = "モジュール";
                         label_version.Text = "初期値";
-                        flag = true;
+                        initialValues = true;
                     }
                 }
                 else
@@ -132,7 +132,7 @@ namespace ES920LRx_SettingTool.Forms
                     //モジュール情報表示
                     label_versionTitle.Text = "モジュール";
                     label_version.Text = "初期値";
-                    flag = true;
+                    initialValues = true;
                 }
 
                 //読み出しを行うCOMポートの設定
@@ -149,7 +149,7 @@ namespace ES920LRx_SettingTool.Forms
                     button_moduleRead.Enabled = true;
                 }
 
-                if (flag)
+                if (initialValues)
                 {
                     //新規作成モード時点は保存可能
                     button_saveToFileEnable();

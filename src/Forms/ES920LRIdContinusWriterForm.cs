@@ -127,10 +127,10 @@ namespace ES920LRx_SettingTool.Forms
                 }
 
                 // 書き込みファイルパス
-                string FilePath = Properties.Settings.Default.ES920LRSrecPath;
-                if (!string.IsNullOrEmpty(FilePath) == true)
+                string firmwarePath = Properties.Settings.Default.ES920LRSrecPath;
+                if (!string.IsNullOrEmpty(firmwarePath) == true)
                 {   // 前回書き込みファイルパスが保持されていれば、それを使用する
-                    this.textBox_firmwarePath.Text = FilePath;
+                    this.textBox_firmwarePath.Text = firmwarePath;
                     IsBinaryFile = true;
                 }
                 else
@@ -139,10 +139,10 @@ namespace ES920LRx_SettingTool.Forms
                 }
 
                 // 書き込みツールパス
-                string FilePath2 = Properties.Settings.Default.ES920LRWritingToolPath;
-                if (!string.IsNullOrEmpty(FilePath2) == true)
+                string toolPath = Properties.Settings.Default.ES920LRWritingToolPath;
+                if (!string.IsNullOrEmpty(toolPath) == true)
                 {   // 前回書き込みツールパスが保持されていれば、それを使用する
-                    this.textBox_toolPath.Text = FilePath2;
+                    this.textBox_toolPath.Text = toolPath;
                     IsToolFile = true;
                 }
                 else
@@ -882,25 +882,25 @@ namespace ES920LRx_SettingTool.Forms
             {
                 this.firmwareWriteFinished = false;
                 this.firmwareWriteStart = false;
-                Process build = new Process();
+                Process writerProcess = new Process();
 
-                build.StartInfo.UseShellExecute = false;
-                build.StartInfo.RedirectStandardOutput = true;
-                build.OutputDataReceived += this.OutputDataReceived;
-                build.StartInfo.FileName = this.textBox_toolPath.Text; // 書き込みツールを直接起動する
-                build.StartInfo.RedirectStandardInput = false;
-                build.StartInfo.CreateNoWindow = true;
+                writerProcess.StartInfo.UseShellExecute = false;
+                writerProcess.StartInfo.RedirectStandardOutput = true;
+                writerProcess.OutputDataReceived += this.OutputDataReceived;
+                writerProcess.StartInfo.FileName = this.textBox_toolPath.Text; // 書き込みツールを直接起動する
+                writerProcess.StartInfo.RedirectStandardInput = false;
+                writerProcess.StartInfo.CreateNoWindow = true;
 
                 if (this.TargetPort.IsOpen == true)
                 {
                     this.TargetPort.Close();
                 }
-                build.StartInfo.Arguments = this.TargetPort.PortName + "!d* 115200 \"" + this.textBox_firmwarePath.Text + "\"";
-                build.Start();
+                writerProcess.StartInfo.Arguments = this.TargetPort.PortName + "!d* 115200 \"" + this.textBox_firmwarePath.Text + "\"";
+                writerProcess.Start();
 
-                build.BeginOutputReadLine();
-                build.WaitForExit();
-                build.Close();
+                writerProcess.BeginOutputReadLine();
+                writerProcess.WaitForExit();
+                writerProcess.Close();
                 Console.ReadLine();
             }
             catch (Exception ex)
@@ -1812,7 +1812,7 @@ namespace ES920LRx_SettingTool.Forms
                     if (this.firmwareWriteStart == false)
                     {
                         this.firmwareWriteStart = true;
-                        Action countDown = new Action(() =>
+                        Action showWritingStatus = new Action(() =>
                         {
                             string startMsg = "ID:" + this.currentOwnId + " ファーム書き込み中..\r\n";
                             this.textBox_status.Text = startMsg + this.textBox_status.Text;
@@ -1824,7 +1824,7 @@ namespace ES920LRx_SettingTool.Forms
                             }
                             return;
                         });
-                        this.BeginInvoke(countDown);
+                        this.BeginInvoke(showWritingStatus);
                     }
 
                     string[] sub = buf.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -1833,7 +1833,7 @@ namespace ES920LRx_SettingTool.Forms
                     int endIndex = substr.Length - 1;
                     int length = endIndex - startIndex;
 
-                    int domein = int.Parse(substr.Substring(0, length));  // %を除いた状態にし、数値変換できるようにする
+                    int percent = int.Parse(substr.Substring(0, length));  // %を除いた状態にし、数値変換できるようにする
                     if (substr.Equals("100%") == true)
                     {
                         this.firmwareWriteFinished = true;
@@ -1964,11 +1964,11 @@ namespace ES920LRx_SettingTool.Forms
                         break;
                     }
                     // モジュール認識確認 AddDeviceが行われるのを待つ
-                    string[] arry = portListener.CheckIfAccepted();
+                    string[] newPorts = portListener.CheckIfAccepted();
                     // 接続ポートがこれまでと同じならそのまま、異なっていればポートを開き直す
-                    if (arry != null && arry.Length == 1)
+                    if (newPorts != null && newPorts.Length == 1)
                     {
-                        if (this.TargetPort.PortName.Equals(arry[0]) == true)
+                        if (this.TargetPort.PortName.Equals(newPorts[0]) == true)
                         {
                             break;
                         }
@@ -1984,7 +1984,7 @@ namespace ES920LRx_SettingTool.Forms
                                 try
                                 {
                                     // 取得に失敗した可能性がある
-                                    this.TargetPort = new SerialPort_ES920LR(arry[0]);
+                                    this.TargetPort = new SerialPort_ES920LR(newPorts[0]);
                                     this.TargetPort.Open();
                                     break;
                                 }

@@ -251,11 +251,11 @@ namespace ES920LRx_SettingTool.Data.Database
 
             try
             {
-                StringReader sw = new StringReader(line);
+                StringReader cellReader = new StringReader(line);
                 string cell;
                 bool isContinue = true;
                 int columnCount = 1;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
 
                 if (cell == null || !isContinue)
                 {
@@ -267,7 +267,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -279,7 +279,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -291,7 +291,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -304,7 +304,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -333,7 +333,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -346,7 +346,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -359,7 +359,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -372,7 +372,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -384,7 +384,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -396,7 +396,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -408,7 +408,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -420,7 +420,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -432,7 +432,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -444,7 +444,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -456,7 +456,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -468,7 +468,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -480,7 +480,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -492,7 +492,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -504,7 +504,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -516,7 +516,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null || !isContinue)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
@@ -528,7 +528,7 @@ namespace ES920LRx_SettingTool.Data.Database
                 }
 
                 columnCount++;
-                cell = DecodeCsvCellText(sw, ref isContinue);
+                cell = DecodeCsvCellText(cellReader, ref isContinue);
                 if (cell == null)
                 {
                     throw new FormatException(string.Format("カラム{0}：CSVファイルのフォーマットが不正です。", columnCount));
