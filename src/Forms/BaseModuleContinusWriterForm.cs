@@ -170,7 +170,7 @@ namespace ES920LRx_SettingTool.Forms
         /// <summary>
         /// 連続書き込み処理の進捗表示
         /// </summary>
-        private void BackgroundWriterWorker_ProcessChanged(object sender, ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
 

@@ -1068,13 +1068,13 @@ namespace ES920LRx_SettingTool.Forms
                     {
                         ModuleParameters = Es920lr2Param.ImportCsv(ofldlg.FileName);
                     }
-                    catch (Exception eximp)
+                    catch (Exception ex)
                     {
                         using (CustomOperationMessageForm form = new CustomOperationMessageForm())
                         {
                             form.MessageIcon = SystemIcons.Error;
                             form.Title = "パラメータ読出しエラー";
-                            form.MessageText = eximp.Message;
+                            form.MessageText = ex.Message;
                             form.ButtonText = "OK";
                             form.ShowDialog(this);
                         }

@@ -160,7 +160,7 @@ namespace ES920LRx_SettingTool.Forms
 
                 // 書き込みツール用バックグラウンド処理の初期設定
                 backgroundWriterWorker.DoWork += new DoWorkEventHandler(BackgroundWriterWorker_DoWork);
-                backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProcessChanged);
+                backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProgressChanged);
                 backgroundWriterWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWriterWorker_RunWorkerCompleted);
             }
             catch (Exception ex)
@@ -750,7 +750,7 @@ namespace ES920LRx_SettingTool.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void BackgroundWriterWorker_ProcessChanged(Object sender, ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(Object sender, ProgressChangedEventArgs e)
         {
             // 途中に表示する値を渡す
             progressBar_firmWriting.Value = e.ProgressPercentage;

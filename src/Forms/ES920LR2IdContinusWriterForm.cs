@@ -145,7 +145,7 @@ namespace ES920LRx_SettingTool.Forms
                 this.backgroundWriterWorker.DoWork
                     += new DoWorkEventHandler(this.BackgroundWriterWorker_DoWork);
                 this.backgroundWriterWorker.ProgressChanged
-                  += new ProgressChangedEventHandler(this.BackgroundWriterWorker_ProcessChanged);
+                  += new ProgressChangedEventHandler(this.BackgroundWriterWorker_ProgressChanged);
                 this.backgroundWriterWorker.RunWorkerCompleted
                     += new RunWorkerCompletedEventHandler(this.BackgroundWriterWorker_RunWorkerCompleted);
                 EnableUserOperation();
@@ -497,7 +497,7 @@ namespace ES920LRx_SettingTool.Forms
            }
           }
         }
-      private void BackgroundWriterWorker_ProcessChanged(object sender, ProgressChangedEventArgs e)
+      private void BackgroundWriterWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
       {
       }
       //バックグラウンド書き込み終了

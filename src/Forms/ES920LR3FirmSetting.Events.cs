@@ -140,9 +140,9 @@ namespace ES920LRx_SettingTool.Forms
 				}
 				return false;
 			}
-			catch (Exception ep)
+			catch (Exception ex)
 			{
-				Log.FatalErrorMessage(this, ep);
+				Log.FatalErrorMessage(this, ex);
 			}
 			return false;
 		}

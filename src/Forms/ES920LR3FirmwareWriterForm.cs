@@ -109,7 +109,7 @@ namespace ES920LRx_SettingTool.Forms
                 
                 // ファーム書き込みスレッド初期化
                 backgroundWriterWorker.DoWork += new DoWorkEventHandler(BackgroundWriterWorker_DoWork);
-                backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProcessChanged);
+                backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProgressChanged);
                 backgroundWriterWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWriterWorker_RunWorkerCompleted);
             }
             catch (Exception ex)
@@ -625,7 +625,7 @@ namespace ES920LRx_SettingTool.Forms
         /// <summary>
         /// ファーム書き込み状態変更
         /// </summary>
-        private void BackgroundWriterWorker_ProcessChanged(object sender, ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // 進捗値設定
             progressBar_firmWriting.Value = e.ProgressPercentage;

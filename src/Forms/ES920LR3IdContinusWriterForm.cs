@@ -248,7 +248,7 @@ namespace ES920LRx_SettingTool.Forms
                 // BackGroundWorker 設定
                 this.backgroundWriterWorker.WorkerSupportsCancellation = true;
                 this.backgroundWriterWorker.DoWork += new DoWorkEventHandler(BackgroundWriterWorker_DoWork);
-                this.backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProcessChanged);
+                this.backgroundWriterWorker.ProgressChanged += new ProgressChangedEventHandler(BackgroundWriterWorker_ProgressChanged);
                 this.backgroundWriterWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWriterWorker_RunWorkerCompleted);
                 EnableUserOperation();
             }
@@ -783,7 +783,7 @@ namespace ES920LRx_SettingTool.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void BackgroundWriterWorker_ProcessChanged(object sender, ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
 

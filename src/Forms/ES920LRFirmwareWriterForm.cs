@@ -92,7 +92,7 @@ namespace ES920LRx_SettingTool.Forms
 
                 backgroundWriterWorker.WorkerSupportsCancellation = true;
                 backgroundWriterWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(BackgroundWriterWorker_DoWork);
-                backgroundWriterWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(BackgroundWriterWorker_ProcessChanged);
+                backgroundWriterWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(BackgroundWriterWorker_ProgressChanged);
                 backgroundWriterWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(BackgroundWriterWorker_RunWorkerCompleted);
             }
             catch (Exception ex)
@@ -682,7 +682,7 @@ namespace ES920LRx_SettingTool.Forms
 
         }
 
-        private void BackgroundWriterWorker_ProcessChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             this.progressBar_firmWriting.Value = e.ProgressPercentage;
             if (e.ProgressPercentage == 100)

@@ -202,7 +202,7 @@ namespace ES920LRx_SettingTool.Forms
                 // バックグラウンドで実行するワーカーを定義
                 this.backgroundWriterWorker.WorkerSupportsCancellation = true; // 中断応答割り込みを有効にする
                 this.backgroundWriterWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWriterWorker_DoWork);
-                this.backgroundWriterWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.BackgroundWriterWorker_ProcessChanged);
+                this.backgroundWriterWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.BackgroundWriterWorker_ProgressChanged);
                 this.backgroundWriterWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.BackgroundWriterWorker_RunWorkerCompleted);
                 base.EnableUserOperation();
             }
@@ -805,7 +805,7 @@ namespace ES920LRx_SettingTool.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void BackgroundWriterWorker_ProcessChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        private void BackgroundWriterWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
 
         }

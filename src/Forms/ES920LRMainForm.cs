@@ -24,9 +24,9 @@ namespace ES920LRx_SettingTool.Forms
                     form.ShowDialog(this);
                 }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Log.FatalErrorMessage(eo);
+                Log.FatalErrorMessage(ex);
             }
         }
 
@@ -39,9 +39,9 @@ namespace ES920LRx_SettingTool.Forms
                     form.ShowDialog(this);
                 }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Log.FatalErrorMessage(eo);
+                Log.FatalErrorMessage(ex);
             }
 
         }
@@ -55,9 +55,9 @@ namespace ES920LRx_SettingTool.Forms
                     form.ShowDialog(this);
                 }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Log.FatalErrorMessage(eo);
+                Log.FatalErrorMessage(ex);
             }
         }
     }

@@ -22,9 +22,9 @@ namespace ES920LRx_SettingTool.Forms
                 form.ShowDialog(this);
               }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Console.Write(eo);
+                Console.Write(ex);
                 MessageBox.Show("ツールに異常が検出されました。", "ツール異常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -38,9 +38,9 @@ namespace ES920LRx_SettingTool.Forms
                     form.ShowDialog(this);
                 }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Console.Write(eo);
+                Console.Write(ex);
                 MessageBox.Show("ツールに異常が検出されました。", "ツール異常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -53,9 +53,9 @@ namespace ES920LRx_SettingTool.Forms
                     form.ShowDialog(this);
                 }
             }
-            catch (Exception eo)
+            catch (Exception ex)
             {
-                Console.Write(eo);
+                Console.Write(ex);
                 MessageBox.Show("ツールに異常が検出されました。", "ツール異常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -546,10 +546,10 @@ namespace ES920LRx_SettingTool.Data.Database
                     }
                 }
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                Util.Log.Write(Util.Log.LogLevel.ERROR, string.Format(x.Message));
-                throw new Exception(x.Message, x);
+                Util.Log.Write(Util.Log.LogLevel.ERROR, string.Format(ex.Message));
+                throw new Exception(ex.Message, ex);
             }
 
             reader.Close();
