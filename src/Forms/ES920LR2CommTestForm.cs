@@ -617,17 +617,17 @@ namespace ES920LRx_SettingTool.Forms
             //250  : 1-19
             //500  : 1-12
 
-            String keyValue = (String)comboBox_bw.SelectedItem;
+            String bandwidth = (String)comboBox_bw.SelectedItem;
             decimal chValue = numericUpDown_ch.Value;
 
-            if ((keyValue.Equals("62.5kHz")) || 
-                (keyValue.Equals("125kHz")))
+            if ((bandwidth.Equals("62.5kHz")) || 
+                (bandwidth.Equals("125kHz")))
             {
                 numericUpDown_ch.Maximum = 38;
                 numericUpDown_ch.Minimum = 1;
                 changeLabelChFrequency(chValue);
             }
-            else if (keyValue.Equals("250kHz"))
+            else if (bandwidth.Equals("250kHz"))
             {
                 if (19 < chValue)
                 {
@@ -645,7 +645,7 @@ namespace ES920LRx_SettingTool.Forms
                 numericUpDown_ch.Minimum = 1;
                 changeLabelChFrequency(numericUpDown_ch.Value);
             }
-            else if (keyValue.Equals("500kHz"))
+            else if (bandwidth.Equals("500kHz"))
             {
                 if (12 < chValue)
                 {
@@ -689,18 +689,18 @@ namespace ES920LRx_SettingTool.Forms
             //100, 150  : 1-19
             //200, 250  : 1-12
 
-            String keyValue = comboBox_dataRate.SelectedItem.ToString();
+            String dataRate = comboBox_dataRate.SelectedItem.ToString();
             decimal chValue = numericUpDown_ch.Value;
 
 
-            if (keyValue.Equals("50kbps") )
+            if (dataRate.Equals("50kbps") )
             {
                 numericUpDown_ch.Minimum = 1;
                 numericUpDown_ch.Maximum = 38;
                 changeLabelChFrequency(chValue);
             }
-            else if ((keyValue.Equals("100kbps")) || 
-                     (keyValue.Equals("150kbps")))
+            else if ((dataRate.Equals("100kbps")) || 
+                     (dataRate.Equals("150kbps")))
             {
                 if (19 < chValue)
                 {
@@ -718,8 +718,8 @@ namespace ES920LRx_SettingTool.Forms
                 numericUpDown_ch.Maximum = 19;
                 changeLabelChFrequency(numericUpDown_ch.Value);
             }
-            else if ((keyValue.Equals("200kbps")) || 
-                     (keyValue.Equals("250kbps")))
+            else if ((dataRate.Equals("200kbps")) || 
+                     (dataRate.Equals("250kbps")))
             {
                 if (12 < chValue)
                 {
@@ -1468,14 +1468,14 @@ namespace ES920LRx_SettingTool.Forms
                             continue;
                         }
 
-                        string StrPortNoValue;
-                        ftdiObj.GetCOMPort(out StrPortNoValue);
+                        string comPortName;
+                        ftdiObj.GetCOMPort(out comPortName);
                         //元に戻しておく
                         ftdiObj.Close();
 
-                        if (!String.IsNullOrEmpty(StrPortNoValue))
+                        if (!String.IsNullOrEmpty(comPortName))
                         {
-                            PortIndex.Add(StrPortNoValue, i);
+                            PortIndex.Add(comPortName, i);
                         }
                     }
 
@@ -2391,17 +2391,17 @@ namespace ES920LRx_SettingTool.Forms
                 if (comboBox_bw.SelectedItem != null)
                 {
                     //帯域幅選択あり
-                    String keyValue = (String)comboBox_bw.SelectedItem;
+                    String bandwidth = (String)comboBox_bw.SelectedItem;
 
-                    if (keyValue.Equals("62.5kHz"))
+                    if (bandwidth.Equals("62.5kHz"))
                     {
                         port.WriteLine("bw 3");
                     }
-                    else if (keyValue.Equals("125kHz"))
+                    else if (bandwidth.Equals("125kHz"))
                     {
                         port.WriteLine("bw 4");
                     }
-                    else if (keyValue.Equals("250kHz"))
+                    else if (bandwidth.Equals("250kHz"))
                     {
                         port.WriteLine("bw 5");
                     }

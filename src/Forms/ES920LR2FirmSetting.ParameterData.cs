@@ -583,14 +583,14 @@ namespace ES920LRx_SettingTool.Forms
             }
             catch (Exception)
             {
-                using (CustomOperationMessageForm form2 = new CustomOperationMessageForm())
+                using (CustomOperationMessageForm errorForm = new CustomOperationMessageForm())
                 {
-                    form2.MessageIcon = SystemIcons.Error;
-                    form2.Title = "パラメータ設定エラー";
-                    form2.MessageText = "読み出しパラメータからの設定に失敗しました。";
-                    form2.ButtonText = "OK";
+                    errorForm.MessageIcon = SystemIcons.Error;
+                    errorForm.Title = "パラメータ設定エラー";
+                    errorForm.MessageText = "読み出しパラメータからの設定に失敗しました。";
+                    errorForm.ButtonText = "OK";
 
-                    form2.ShowDialog(this);
+                    errorForm.ShowDialog(this);
                 }
             }
         }
@@ -725,14 +725,14 @@ namespace ES920LRx_SettingTool.Forms
             }
             catch (Exception)
             {
-                using (CustomOperationMessageForm form2 = new CustomOperationMessageForm())
+                using (CustomOperationMessageForm errorForm = new CustomOperationMessageForm())
                 {
-                    form2.MessageIcon = SystemIcons.Error;
-                    form2.Title = "パラメータ保存エラー";
-                    form2.MessageText = "パラメータの保存に失敗しました。";
-                    form2.ButtonText = "OK";
+                    errorForm.MessageIcon = SystemIcons.Error;
+                    errorForm.Title = "パラメータ保存エラー";
+                    errorForm.MessageText = "パラメータの保存に失敗しました。";
+                    errorForm.ButtonText = "OK";
 
-                    form2.ShowDialog(this);
+                    errorForm.ShowDialog(this);
                 }
             }
 
@@ -806,14 +806,14 @@ namespace ES920LRx_SettingTool.Forms
                         if (!File.Exists(ModuleParameterFilePath))
                         {
                             Log.Write(Log.LogLevel.INFO, string.Format("保存先のファイルパスが無い"));
-                            using (CustomOperationMessageForm form2 = new CustomOperationMessageForm())
+                            using (CustomOperationMessageForm errorForm = new CustomOperationMessageForm())
                             {
-                                form2.MessageIcon = SystemIcons.Error;
-                                form2.Title = "ファイル保存エラー";
-                                form2.MessageText = "保存先のファイルがみつかりませんでした。";
-                                form2.ButtonText = "OK";
+                                errorForm.MessageIcon = SystemIcons.Error;
+                                errorForm.Title = "ファイル保存エラー";
+                                errorForm.MessageText = "保存先のファイルがみつかりませんでした。";
+                                errorForm.ButtonText = "OK";
 
-                                form2.ShowDialog(this);
+                                errorForm.ShowDialog(this);
                             }
 
                             return;

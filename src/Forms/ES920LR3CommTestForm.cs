@@ -343,14 +343,14 @@ namespace ES920LRx_SettingTool.Forms
                 (radioButton_comRcvMode.Checked && ReceiverPort == null) ||
                 ((radioButton_comSndRcvMode.Checked && (SenderPort == null || ReceiverPort == null))))
             {
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                 new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = "COM設定エラー";
-                    nextFrm.MessageText = "COMが選択されていません。";
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = "COM設定エラー";
+                    msgForm.MessageText = "COMが選択されていません。";
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 Log.Write(Log.LogLevel.INFO, string.Format("COM指定なしエラー"));
                 return;
@@ -362,14 +362,14 @@ namespace ES920LRx_SettingTool.Forms
                 if (!ComPortListener.IsConnected(SenderPort.PortName))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("送信モジュールが接続されていません。"));
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Error;
-                        nextFrm.Title = "モジュール接続エラー";
-                        nextFrm.MessageText = "送信側のモジュールが接続されていません。\r\nモジュールを接続し、COMを設定してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Error;
+                        msgForm.Title = "モジュール接続エラー";
+                        msgForm.MessageText = "送信側のモジュールが接続されていません。\r\nモジュールを接続し、COMを設定してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     // モジュールの再接続のためCOM選択を外す
                     comboBox_senderComPort.SelectedIndex = -1;
@@ -383,14 +383,14 @@ namespace ES920LRx_SettingTool.Forms
                 if (!ComPortListener.IsConnected(ReceiverPort.PortName))
                 {
                     Log.Write(Log.LogLevel.ERROR, string.Format("受信モジュールが接続されていません。"));
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Error;
-                        nextFrm.Title = "モジュール接続エラー";
-                        nextFrm.MessageText = "受信側のモジュールが接続されていません。COMを再設定してください。\r\nモジュールを接続し、COMを設定してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Error;
+                        msgForm.Title = "モジュール接続エラー";
+                        msgForm.MessageText = "受信側のモジュールが接続されていません。COMを再設定してください。\r\nモジュールを接続し、COMを設定してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     // モジュールの再接続のためCOM選択を外す
                     comboBox_receiverComPort.SelectedIndex = -1;
@@ -401,14 +401,14 @@ namespace ES920LRx_SettingTool.Forms
 
             if (string.IsNullOrEmpty(idTextBox_senderOwnId.Text) || string.IsNullOrEmpty(idTextBox_receiverOwnId.Text))
             {
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                   new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = "ノードID設定エラー";
-                    nextFrm.MessageText = "送信側と受信側のノードIDを入力してください。";
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = "ノードID設定エラー";
+                    msgForm.MessageText = "送信側と受信側のノードIDを入力してください。";
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 Log.Write(Log.LogLevel.INFO, string.Format("ノードID設定エラー"));
                 return;
@@ -416,14 +416,14 @@ namespace ES920LRx_SettingTool.Forms
 
             if (idTextBox_senderOwnId.Text.Equals(idTextBox_receiverOwnId.Text))
             {
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                   new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = "ノードID指定エラー";
-                    nextFrm.MessageText = "送信側と受信側で同じノードIDが設定されています。";
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = "ノードID指定エラー";
+                    msgForm.MessageText = "送信側と受信側で同じノードIDが設定されています。";
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 Log.Write(Log.LogLevel.INFO, string.Format("送信受信ownid重複エラー"));
                 return;
@@ -433,14 +433,14 @@ namespace ES920LRx_SettingTool.Forms
             {
                 if (string.IsNullOrEmpty(textBox_sendTestData.Text))
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Error;
-                        nextFrm.Title = "送信データエラー";
-                        nextFrm.MessageText = "送信データを入力してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Error;
+                        msgForm.Title = "送信データエラー";
+                        msgForm.MessageText = "送信データを入力してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     Log.Write(Log.LogLevel.INFO, string.Format("送信データなしエラー"));
                     return;
@@ -449,14 +449,14 @@ namespace ES920LRx_SettingTool.Forms
 
             if (idTextBox_senderOwnId.Text.Equals(idTextBox_receiverOwnId.Text))
             {
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = "ID指定エラー";
-                    nextFrm.MessageText = "送信側と受信側で同じIDが設定されています。";
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = "ID指定エラー";
+                    msgForm.MessageText = "送信側と受信側で同じIDが設定されています。";
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 Log.Write(Log.LogLevel.INFO, string.Format("送信受信ownid重複エラー"));
                 return;
@@ -607,19 +607,19 @@ namespace ES920LRx_SettingTool.Forms
                     {
                         // コンフィグモードで動作させ、設定を切り替えた場合は、動作モード起動設定が無ければ、処理が進まないので、
                         // その旨のメッセージも出力する必要あり）
-                        DialogResult nextFrmRes = DialogResult.Cancel;
-                        using (CustomOperationMessageTwoButtonsForm nextFrm =
+                        DialogResult msgFormResult = DialogResult.Cancel;
+                        using (CustomOperationMessageTwoButtonsForm msgForm =
                         new CustomOperationMessageTwoButtonsForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Question;
-                            nextFrm.Title = "別PC側受信モジュールの通信テスト確認";
-                            nextFrm.MessageText = "別PCの受信モジュールを接続してテストを開始した後にOKを押してください。";
-                            nextFrm.ButtonFirstText = "OK";
-                            nextFrm.ButtonSecondText = "キャンセル";
-                            nextFrmRes = nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Question;
+                            msgForm.Title = "別PC側受信モジュールの通信テスト確認";
+                            msgForm.MessageText = "別PCの受信モジュールを接続してテストを開始した後にOKを押してください。";
+                            msgForm.ButtonFirstText = "OK";
+                            msgForm.ButtonSecondText = "キャンセル";
+                            msgFormResult = msgForm.ShowDialog(this);
                         }
 
-                        if (nextFrmRes == DialogResult.Cancel)
+                        if (msgFormResult == DialogResult.Cancel)
                         {
                             ResetAndBackOriginalState("Cancel");
                             UserOperationEnable();
@@ -719,14 +719,14 @@ namespace ES920LRx_SettingTool.Forms
             {   // 19Chを超える値が選択されていた場合は警告メッセージを表示
                 if (this.numericUpDown_ch.Value > 19)
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Exclamation;
-                        nextFrm.Title = "無線チャンネル制限";
-                        nextFrm.MessageText = "帯域幅250kHzのときは無線チャンネルを1～19の範囲で設定してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Exclamation;
+                        msgForm.Title = "無線チャンネル制限";
+                        msgForm.MessageText = "帯域幅250kHzのときは無線チャンネルを1～19の範囲で設定してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     this.numericUpDown_ch.Value = 19;
                 }
@@ -770,14 +770,14 @@ namespace ES920LRx_SettingTool.Forms
             {
                 if (this.numericUpDown_ch.Value > 19)
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Exclamation;
-                        nextFrm.Title = "無線チャンネル制限";
-                        nextFrm.MessageText = "データレート100kbps～150kHzのときは無線チャンネルを1～19の範囲で設定してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Exclamation;
+                        msgForm.Title = "無線チャンネル制限";
+                        msgForm.MessageText = "データレート100kbps～150kHzのときは無線チャンネルを1～19の範囲で設定してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     this.numericUpDown_ch.Value = 19;
                 }
@@ -791,14 +791,14 @@ namespace ES920LRx_SettingTool.Forms
             {
                 if (this.numericUpDown_ch.Value > 12)
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Exclamation;
-                        nextFrm.Title = "無線チャンネル制限";
-                        nextFrm.MessageText = "データレート200kbps～250kHzのときは無線チャンネルを1～12の範囲で設定してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Exclamation;
+                        msgForm.Title = "無線チャンネル制限";
+                        msgForm.MessageText = "データレート200kbps～250kHzのときは無線チャンネルを1～12の範囲で設定してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                     this.numericUpDown_ch.Value = 12;
                 }
@@ -874,14 +874,14 @@ namespace ES920LRx_SettingTool.Forms
                         SenderPort.Dispose();
                         SenderPort = null;
 
-                        using (CustomOperationMessageForm nextFrm =
+                        using (CustomOperationMessageForm msgForm =
                           new CustomOperationMessageForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Error;
-                            nextFrm.Title = "COMテストエラー";
-                            nextFrm.MessageText = "選択されたCOMがみつかりませんでした。\r\n再度COMを選択してください。";
-                            nextFrm.ButtonText = "OK";
-                            nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Error;
+                            msgForm.Title = "COMテストエラー";
+                            msgForm.MessageText = "選択されたCOMがみつかりませんでした。\r\n再度COMを選択してください。";
+                            msgForm.ButtonText = "OK";
+                            msgForm.ShowDialog(this);
                         }
                         return;
                     }
@@ -893,14 +893,14 @@ namespace ES920LRx_SettingTool.Forms
                 }
                 else
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Error;
-                        nextFrm.Title = "COMテストエラー";
-                        nextFrm.MessageText = "COMを選択してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Error;
+                        msgForm.Title = "COMテストエラー";
+                        msgForm.MessageText = "COMを選択してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
 
                 }
@@ -929,14 +929,14 @@ namespace ES920LRx_SettingTool.Forms
                         ReceiverPort.Dispose();
                         ReceiverPort = null;
 
-                        using (CustomOperationMessageForm nextFrm =
+                        using (CustomOperationMessageForm msgForm =
                           new CustomOperationMessageForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Error;
-                            nextFrm.Title = "COMテストエラー";
-                            nextFrm.MessageText = "選択されたCOMがみつかりませんでした。\r\n再度COMを選択してください。";
-                            nextFrm.ButtonText = "OK";
-                            nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Error;
+                            msgForm.Title = "COMテストエラー";
+                            msgForm.MessageText = "選択されたCOMがみつかりませんでした。\r\n再度COMを選択してください。";
+                            msgForm.ButtonText = "OK";
+                            msgForm.ShowDialog(this);
                         }
                         return;
                     }
@@ -948,14 +948,14 @@ namespace ES920LRx_SettingTool.Forms
                 }
                 else
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Error;
-                        nextFrm.Title = "COMテストエラー";
-                        nextFrm.MessageText = "COMを選択してください。";
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Error;
+                        msgForm.Title = "COMテストエラー";
+                        msgForm.MessageText = "COMを選択してください。";
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
 
                 }
@@ -1134,14 +1134,14 @@ namespace ES920LRx_SettingTool.Forms
                     }
                     catch (Exception ex)
                     {
-                        using (CustomOperationMessageForm nextFrm =
+                        using (CustomOperationMessageForm msgForm =
                   new CustomOperationMessageForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Error;
-                            nextFrm.Title = "パラメータ読出しエラー";
-                            nextFrm.MessageText = ex.Message;
-                            nextFrm.ButtonText = "OK";
-                            nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Error;
+                            msgForm.Title = "パラメータ読出しエラー";
+                            msgForm.MessageText = ex.Message;
+                            msgForm.ButtonText = "OK";
+                            msgForm.ShowDialog(this);
                         }
                         return;
                     }
@@ -2033,14 +2033,14 @@ namespace ES920LRx_SettingTool.Forms
 
                 if (!string.IsNullOrEmpty(err))
                 {
-                    using (CustomOperationMessageForm nextFrm =
+                    using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                     {
-                        nextFrm.MessageIcon = SystemIcons.Information;
-                        nextFrm.Title = title;
-                        nextFrm.MessageText = err;
-                        nextFrm.ButtonText = "OK";
-                        nextFrm.ShowDialog(this);
+                        msgForm.MessageIcon = SystemIcons.Information;
+                        msgForm.Title = title;
+                        msgForm.MessageText = err;
+                        msgForm.ButtonText = "OK";
+                        msgForm.ShowDialog(this);
                     }
                 }
             }
@@ -2392,14 +2392,14 @@ namespace ES920LRx_SettingTool.Forms
                 Console.WriteLine(ex.Message);
                 string err = "パラメーターの設定に失敗しました。";
                 err += "\r\nES920LR3以外のモジュールに接続している可能性があります。";
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                     new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = "モジュール設定エラー";
-                    nextFrm.MessageText = err;
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = "モジュール設定エラー";
+                    msgForm.MessageText = err;
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 UserOperationEnable();
                 TestStartEnable();
@@ -2437,14 +2437,14 @@ namespace ES920LRx_SettingTool.Forms
                     else
                     {
                         // CP210xリセットが出来ない場合は、直接モジュールリセットを促す
-                        using (CustomOperationMessageForm nextFrm =
+                        using (CustomOperationMessageForm msgForm =
                            new CustomOperationMessageForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Exclamation;
-                            nextFrm.Title = direction+"側モジュール";
-                            nextFrm.MessageText = direction+"側のモジュールをリセットした後OKを押してください。";
-                            nextFrm.ButtonText = "OK";
-                            nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Exclamation;
+                            msgForm.Title = direction+"側モジュール";
+                            msgForm.MessageText = direction+"側のモジュールをリセットした後OKを押してください。";
+                            msgForm.ButtonText = "OK";
+                            msgForm.ShowDialog(this);
                         }
                     }
 
@@ -2482,18 +2482,18 @@ namespace ES920LRx_SettingTool.Forms
                     }
                     else
                     {
-                        using (CustomOperationMessageForm nextFrm =
+                        using (CustomOperationMessageForm msgForm =
                         new CustomOperationMessageForm())
                         {
-                            nextFrm.MessageIcon = SystemIcons.Error;
-                            nextFrm.Title = direction + "側モジュールエラー";
-                            nextFrm.MessageText = direction + "側モジュールが無線通信動作状態(オペレーションモード)のため通信パラメータを設定できません。";
-                            nextFrm.MessageText += "\r\nテストを中断します。";
-                            nextFrm.MessageText += "\r\n※" + direction + "側モジュールをリセット後に再度テストを開始してください。";
-                            nextFrm.MessageText += "\r\n※" + direction + "側モジュールが「オペレーションモード起動」設定の場合、設定を解除した後に再度テストを開始してください。";
-                            nextFrm.MessageText += "\r\n";
-                            nextFrm.ButtonText = "OK";
-                            nextFrm.ShowDialog(this);
+                            msgForm.MessageIcon = SystemIcons.Error;
+                            msgForm.Title = direction + "側モジュールエラー";
+                            msgForm.MessageText = direction + "側モジュールが無線通信動作状態(オペレーションモード)のため通信パラメータを設定できません。";
+                            msgForm.MessageText += "\r\nテストを中断します。";
+                            msgForm.MessageText += "\r\n※" + direction + "側モジュールをリセット後に再度テストを開始してください。";
+                            msgForm.MessageText += "\r\n※" + direction + "側モジュールが「オペレーションモード起動」設定の場合、設定を解除した後に再度テストを開始してください。";
+                            msgForm.MessageText += "\r\n";
+                            msgForm.ButtonText = "OK";
+                            msgForm.ShowDialog(this);
                         }
                         UserOperationEnable();
                         TestStartEnable();
@@ -2509,14 +2509,14 @@ namespace ES920LRx_SettingTool.Forms
             {
                 Log.Write(Log.LogLevel.ERROR, ex.Message);
                 Log.Write(Log.LogLevel.ERROR, ex.StackTrace);
-                using (CustomOperationMessageForm nextFrm =
+                using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                 {
-                    nextFrm.MessageIcon = SystemIcons.Error;
-                    nextFrm.Title = direction + "側モジュール通信エラー";
-                    nextFrm.MessageText = direction+"モジュールと通信できません。";
-                    nextFrm.ButtonText = "OK";
-                    nextFrm.ShowDialog(this);
+                    msgForm.MessageIcon = SystemIcons.Error;
+                    msgForm.Title = direction + "側モジュール通信エラー";
+                    msgForm.MessageText = direction+"モジュールと通信できません。";
+                    msgForm.ButtonText = "OK";
+                    msgForm.ShowDialog(this);
                 }
                 UserOperationEnable();
                 TestStartEnable();

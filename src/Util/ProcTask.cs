@@ -41,10 +41,10 @@ namespace ES920LRx_SettingTool.Util {
             Monitor.Enter(this);
             while (m_state != State.inactive) {
                 if (m_actionQueue.Count > 0) {
-                    var queue = m_actionQueue.Dequeue();
+                    var entry = m_actionQueue.Dequeue();
                     Monitor.Exit(this);
                     try {
-                        queue.action.DynamicInvoke(queue.args);
+                        entry.action.DynamicInvoke(entry.args);
                     } catch (Exception) {
                         // 要求の処理で例外が発生しても、残りの要求を処理し続ける
                     }
@@ -67,10 +67,10 @@ namespace ES920LRx_SettingTool.Util {
         public void Request(Delegate action, object[] args) {
             Monitor.Enter(this);
             CheckAndStartTask();
-            QueueEntry queue;
-            queue.action = action;
-            queue.args = args;
-            m_actionQueue.Enqueue(queue);
+            QueueEntry entry;
+            entry.action = action;
+            entry.args = args;
+            m_actionQueue.Enqueue(entry);
             Monitor.Pulse(this);
             Monitor.Exit(this);
         }
