@@ -1304,7 +1304,7 @@ namespace ES920LRx_SettingTool.Forms
           }
         }
 
-        //TP_CLIアプリケーション書き込み出力受信時処理
+        //STM32_Programmer_CLIアプリケーション書き込み出力受信時処理
         private void OutputDataReceived(object sender, DataReceivedEventArgs e)
         {
           if (e.Data != null) {
@@ -1550,7 +1550,7 @@ namespace ES920LRx_SettingTool.Forms
             this.TargetPort.WriteLine("3");
           } else if (this.ModuleParameters.DataRateFsk.Equals("200kbps")) {
             this.TargetPort.WriteLine("4");
-          } else {//300kbps
+          } else {//250kbps
             this.TargetPort.WriteLine("5");
           }
           this.TargetPort.ReadTo("  " + this.ModuleParameters.DataRateFsk + " is selected.");
@@ -1577,7 +1577,7 @@ namespace ES920LRx_SettingTool.Forms
             paramTxtVal = "3";
           } else if (this.ModuleParameters.DataRateFsk.Equals("200kbps")) {
             paramTxtVal = "4";
-          } else {//300kbps
+          } else {//250kbps
             paramTxtVal = "5";
           }
           TargetPort.WriteLine("rate " + paramTxtVal);
@@ -1870,7 +1870,7 @@ namespace ES920LRx_SettingTool.Forms
           } else if (this.ModuleParameters.SleepMode.Equals("INT Wakeup (One time Tx)")) {
             this.TargetPort.WriteLine("4");
             paramTxtVal = "INT Wakeup (One time Tx) Mode";
-          } else { //"Str Wakeup"
+          } else { //"UART Wakeup"
             this.TargetPort.WriteLine("5");
             paramTxtVal = "UART Wakeup Mode";
           }
@@ -2137,7 +2137,7 @@ namespace ES920LRx_SettingTool.Forms
             this.TargetPort.WriteLine("sleep 3");
           } else if (this.ModuleParameters.SleepMode.Equals("INT Wakeup (One time Tx)")) {
             this.TargetPort.WriteLine("sleep 4");
-          } else { //"Str Wakeup"
+          } else { //"UART Wakeup"
             this.TargetPort.WriteLine("sleep 5");
           }
           this.TargetPort.ReadTo("OK");
