@@ -242,7 +242,7 @@ namespace ES920LRx_SettingTool.Tests
                         Field<Label>(form, "label_chRange").Text, Field<ComboBox>(form, "comboBox_dataRate").Text
                     }));
                     // パラメータファイル(LoRa 125kHz)を読むと、制限は外れてファイルのチャンネルになる
-                    string[] cells = (c.Item1 == "LR" ? ParameterEditorTests.Line1 : c.Item1 == "LR2" ? ParameterEditorTests.Line2 : ParameterEditorTests.Line3).Split(',');
+                    string[] cells = (c.Item1 == "LR" ? ParameterEditorTests.LrCsvLine : c.Item1 == "LR2" ? ParameterEditorTests.Lr2CsvLine : ParameterEditorTests.Lr3CsvLine).Split(',');
                     cells[c.Item1 == "LR" ? 4 : 6] = c.Item3.ToString();
                     string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ct_" + System.Diagnostics.Process.GetCurrentProcess().Id + "_" + c.Item1 + ".csv");
                     System.IO.File.WriteAllText(file, "header\r\n" + string.Join(",", cells), System.Text.Encoding.GetEncoding("Shift_JIS"));

@@ -18,19 +18,19 @@ namespace ES920LRx_SettingTool.Tests
         [Fact]
         public void Es920lrEditorSavesANewFileAndOpensItAgainForEditing()
         {
-            RoundTrip(typeof(ES920LRIdContinusWriterForm), typeof(ES920LRFirmSetting), "(中心周波数:921.4MHz)", Line2);
+            RoundTrip(typeof(ES920LRIdContinusWriterForm), typeof(ES920LRFirmSetting), "(中心周波数:921.4MHz)", Lr2CsvLine);
         }
 
         [Fact]
         public void Es920lr2EditorSavesANewFileAndOpensItAgainForEditing()
         {
-            RoundTrip(typeof(ES920LR2IdContinusWriterForm), typeof(ES920LR2FirmSetting), "(中心周波数:921.4MHz)", Line3);
+            RoundTrip(typeof(ES920LR2IdContinusWriterForm), typeof(ES920LR2FirmSetting), "(中心周波数:921.4MHz)", Lr3CsvLine);
         }
 
         [Fact]
         public void Es920lr3EditorSavesANewFileAndOpensItAgainForEditing()
         {
-            RoundTrip(typeof(ES920LR3IdContinusWriterForm), typeof(ES920LR3FirmSetting), "(中心周波数:921.4MHz)", Line1);
+            RoundTrip(typeof(ES920LR3IdContinusWriterForm), typeof(ES920LR3FirmSetting), "(中心周波数:921.4MHz)", LrCsvLine);
         }
 
         private static void RoundTrip(Type writerType, Type editorType, string frequency, string otherSeriesLine)
@@ -179,9 +179,9 @@ namespace ES920LRx_SettingTool.Tests
 
         // --- Es920lr*Param.ImportCsv の値チェック ---
 
-        internal const string Line1 = "ES920LR,EndDevice(子機),125kHz,7,1,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,13,ASCII,0,,00000000000000000000000000000000";
-        internal const string Line2 = "ES920LR2,PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
-        internal const string Line3 = "ES920LR3" + "," + "PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string LrCsvLine = "ES920LR,EndDevice(子機),125kHz,7,1,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string Lr2CsvLine = "ES920LR2,PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
+        internal const string Lr3CsvLine = "ES920LR3,PrivateLoRa,EndDevice(子機),125kHz,7,,1,0001,0001,0000,1,0001,0001,0001,0000,ON,3,Payload,OFF,OFF,Configuration,115200,No Sleep,50,TxRx,ON,STOP,Sleep with Cold Start,13,ASCII,0,,00000000000000000000000000000000";
 
         private static int checkCount;
 
@@ -203,9 +203,9 @@ namespace ES920LRx_SettingTool.Tests
             }
         }
 
-        private static string Lr(params string[] changes) => Import(p => Es920lrParam.ImportCsv(p), Line1, changes);
-        private static string Lr2(params string[] changes) => Import(p => Es920lr2Param.ImportCsv(p), Line2, changes);
-        private static string Lr3(params string[] changes) => Import(p => Es920lr3Param.ImportCsv(p), Line3, changes);
+        private static string Lr(params string[] changes) => Import(p => Es920lrParam.ImportCsv(p), LrCsvLine, changes);
+        private static string Lr2(params string[] changes) => Import(p => Es920lr2Param.ImportCsv(p), Lr2CsvLine, changes);
+        private static string Lr3(params string[] changes) => Import(p => Es920lr3Param.ImportCsv(p), Lr3CsvLine, changes);
 
         [Fact]
         public void ParameterFileOfAnotherSeriesIsRefused()
@@ -213,9 +213,9 @@ namespace ES920LRx_SettingTool.Tests
             Assert.Null(Lr());
             Assert.Null(Lr2());
             Assert.Null(Lr3());
-            Assert.Equal("ES920LRのファイルではありません。", Import(p => Es920lrParam.ImportCsv(p), Line2));
-            Assert.Equal("ES920LR2のファイルではありません。", Import(p => Es920lr2Param.ImportCsv(p), Line3));
-            Assert.Equal("ES920LR3のファイルではありません。", Import(p => Es920lr3Param.ImportCsv(p), Line2));
+            Assert.Equal("ES920LRのファイルではありません。", Import(p => Es920lrParam.ImportCsv(p), Lr2CsvLine));
+            Assert.Equal("ES920LR2のファイルではありません。", Import(p => Es920lr2Param.ImportCsv(p), Lr3CsvLine));
+            Assert.Equal("ES920LR3のファイルではありません。", Import(p => Es920lr3Param.ImportCsv(p), Lr2CsvLine));
         }
 
         [Fact]

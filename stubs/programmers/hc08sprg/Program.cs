@@ -1,5 +1,5 @@
 // Stand-in for hc08sprg.exe, the AN2295 "developer's serial bootloader" programmer for
-// HC(S)08/ColdFire/Kinetis by P&E / Freescale (now NXP), which the real tool is not available here.
+// HC(S)08/ColdFire/Kinetis by P&E / Freescale (now NXP); the real tool is not available here.
 // Used by ES920LRFirmwareWriterForm (via "%ComSpec% /c hc08sprg.exe <port>!d* 115200 "<file>"")
 // and ES920LRIdContinusWriterForm (launched directly).
 //
