@@ -1945,7 +1945,7 @@ namespace ES920LRx_SettingTool.Forms
         {
             try
             {
-                string err = null;
+                string message = null;
                 string title = null;
                 if (kind.Equals("Finish"))
                 {
@@ -1957,7 +1957,7 @@ namespace ES920LRx_SettingTool.Forms
                     TestProcessFinishReason |= 1;
 
                     title = "テスト完了";
-                    err = "テストが完了しました。";
+                    message = "テストが完了しました。";
                 }
                 else
                 {
@@ -1984,18 +1984,18 @@ namespace ES920LRx_SettingTool.Forms
                             SenderPort.ResetModule();
                         }
                         else {
-                            if (string.IsNullOrEmpty(err))
+                            if (string.IsNullOrEmpty(message))
                             {
                                 title = "モジュールのリセット";
-                                err = "";
+                                message = "";
                             }
                             if (!resetIssueShow)
                             {
-                                if (!string.IsNullOrEmpty(err))
+                                if (!string.IsNullOrEmpty(message))
                                 {
-                                    err += "\r\n";
+                                    message += "\r\n";
                                 }
-                                err += "再度テストを行う場合は、モジュールをリセットしてください。";
+                                message += "再度テストを行う場合は、モジュールをリセットしてください。";
                             }
                             resetIssueShow = true;
                         }
@@ -2013,32 +2013,32 @@ namespace ES920LRx_SettingTool.Forms
                         }
                         else
                         {
-                            if (string.IsNullOrEmpty(err))
+                            if (string.IsNullOrEmpty(message))
                             {
                                 title = "モジュールのリセット";
-                                err = "";
+                                message = "";
                             }
                             if (!resetIssueShow)
                             {
-                                if (!string.IsNullOrEmpty(err))
+                                if (!string.IsNullOrEmpty(message))
                                 {
-                                    err += "\r\n";
+                                    message += "\r\n";
                                 }
-                                err += "再度テストを行う場合は、モジュールをリセットしてください。";
+                                message += "再度テストを行う場合は、モジュールをリセットしてください。";
                             }
                             resetIssueShow = true;
                         }
                     }
                 }
 
-                if (!string.IsNullOrEmpty(err))
+                if (!string.IsNullOrEmpty(message))
                 {
                     using (CustomOperationMessageForm msgForm =
                       new CustomOperationMessageForm())
                     {
                         msgForm.MessageIcon = SystemIcons.Information;
                         msgForm.Title = title;
-                        msgForm.MessageText = err;
+                        msgForm.MessageText = message;
                         msgForm.ButtonText = "OK";
                         msgForm.ShowDialog(this);
                     }
@@ -2310,17 +2310,17 @@ namespace ES920LRx_SettingTool.Forms
 
                 // コンフィグモードでLoRaのパラメータを設定できているかチェックし、
                 // 設定できていない場合はトレースを中止する
-                bool loraCheckRes=false;
+                bool parametersWritten=false;
                 if (radioButton_LoRa.Checked)
                 {
-                    loraCheckRes = LoRaParameterBatchWrite(port);
+                    parametersWritten = LoRaParameterBatchWrite(port);
                 }
                 else
                 {
-                    loraCheckRes = FskParameterBatchWrite(port);
+                    parametersWritten = FskParameterBatchWrite(port);
                 }
 
-                if (!loraCheckRes)
+                if (!parametersWritten)
                 {
                     throw new Exception();
                 }

@@ -1609,16 +1609,16 @@ namespace ES920LRx_SettingTool.Forms
                             }
 
                             //折返しデータ(先頭4文字はRSSI)
-                            string txString = data.Substring(4, data.Length - 4);
+                            string returnedData = data.Substring(4, data.Length - 4);
 
                             //折返し受信完了
                             this.FallbackReceiveOk = true;
 
                             //UIに表示する
-                            this.textBox_SenderUartData.Text = "[" + nowTimeStamp.ToString() + "] [<--]" + txString + "\r\n" + this.textBox_SenderUartData.Text;
+                            this.textBox_SenderUartData.Text = "[" + nowTimeStamp.ToString() + "] [<--]" + returnedData + "\r\n" + this.textBox_SenderUartData.Text;
 
                             //折返しデータが送信データと一致しない場合はエラー
-                            if (!txString.Equals(this.sndData)) {
+                            if (!returnedData.Equals(this.sndData)) {
                                 //不正リバースデータとしてカウント
                                 invalidReverseDataCount++;
                                 calcPacketErrorRate();
