@@ -2941,7 +2941,7 @@ namespace ES920LRx_SettingTool.Forms
             string[] split_arry = new string[] { "\r\n" };
             this.TargetPort.WriteLine("show");
             string WroteMessage = this.TargetPort.ReadTo("AES Key                     : ");
-            string WroteMessage_aeskey = this.TargetPort.ReadExisting(); // AES Keyの値
+            string WroteMessage_aeskey = this.TargetPort.ReadTo("\r\n") + this.TargetPort.ReadExisting(); // AES Keyの値
             // 改行毎に分割
             string[] message_arry = WroteMessage.Split(split_arry, StringSplitOptions.None);
             if (this.WroteModuleParameter.Count != 0)

@@ -9,7 +9,7 @@ $ES920_STUB_DIR/control, default dir /tmp/es920_stub):
 Args plug modules at start:  es920_module.py LR LR2 LR3
 $ES920_STUB_DIR/devices lists plugged modules: "<port> <series> <serial>" (read by the FTDI stand-in).
 """
-import os, sys, tty, termios, select, signal, errno
+import os, sys, tty, termios, select, signal, errno, time
 
 DIR = os.environ.get('ES920_STUB_DIR', '/tmp/es920_stub')
 CTRL, DEVS = os.path.join(DIR, 'control'), os.path.join(DIR, 'devices')
@@ -50,10 +50,14 @@ class Module:
         self.mode = 'OPER' if self.p['operation'] == 2 else 'INIT'
 
     def out(self, s):
-        try:
-            os.write(self.master, s.encode('latin-1'))
-        except OSError:
-            pass  # host not reading / buffer full: bytes are lost, like on a real UART
+        b = s.encode('latin-1')
+        for i in range(0, len(b), 16):  # the UART (115200 baud) hands the host 16 bytes about every 1.4 ms
+            if i:
+                time.sleep(0.0014)
+            try:
+                os.write(self.master, b[i:i + 16])
+            except OSError:
+                pass  # host not reading / buffer full: bytes are lost, like on a real UART
 
     # ---- parameter table: name -> (TERM prompt, validator, confirmation(value)) ----
     def spec(self, name):
