@@ -235,7 +235,7 @@ namespace ES920LRx_SettingTool.Tests
                     });
                     Ui.Post(() => Ui.Call(form, fsk ? "comboBox_dataRate_SelectionChangeCommitted" : "comboBox_bw_SelectionChangeCommitted", form, EventArgs.Empty));
                     Assert.Contains("1～" + c.Item4 + "の範囲", Ui.Dialog("無線チャンネル制限"));
-                    Ui.WaitForm(f => f == form);
+                    Ui.WaitForm(f => f == form && Field<NumericUpDown>(form, "numericUpDown_ch").Maximum == c.Item4); // the handler goes on once the dialog is closed
                     Assert.Equal(new object[] { (decimal)c.Item4, (decimal)c.Item4, c.Item5, c.Item6 }, Ui.Invoke(() => new object[]
                     {
                         Field<NumericUpDown>(form, "numericUpDown_ch").Value, Field<NumericUpDown>(form, "numericUpDown_ch").Maximum,
